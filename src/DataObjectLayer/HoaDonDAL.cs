@@ -4,7 +4,6 @@ using System.Text;
 using forever.Dorsanor.CshapDataProvider;
 using System.Data;
 using System.Web.UI.WebControls;
-using StudentHostel.DataWebControl;
 
 namespace StudentHostel.DataObjectLayer
 {
