@@ -116,7 +116,6 @@ namespace DevExpress.Web.ASPxGridView
             get { return columns; }
         }
 
-        [PersistenceMode(PersistenceMode.InnerProperty)]
         public ASPxGridViewPagerSettings SettingsPager { get; private set; }
 
         public ASPxGridViewSelection Selection { get; private set; }
