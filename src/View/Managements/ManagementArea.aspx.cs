@@ -53,6 +53,7 @@ namespace studenthostel.View.Managements
         public void LoadGridView()
         {
             var dt = new KhuVucBLL().SelectAll();
+            lblTotalRows.Text = dt.Rows.Count.ToString();
 
             GridChange.DataSource = dt;
             GridChange.DataBind();
