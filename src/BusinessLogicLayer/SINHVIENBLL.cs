@@ -88,13 +88,13 @@ namespace StudentHostel.BusinessLogicLayer
             return a.PagesListByIdTrangThai(wIdTrangThai, currentPage, size);
         }
         /// <summary>
-        /// Sends CMND, Email, MaSV and SDT together to one DAL lookup and returns its table without
-        /// filtering.
+        /// Takes MaSV, CMND, Email and SDT in the order the pages pass them, sends them together to
+        /// one DAL lookup in the DAL's order and returns its table without filtering.
         /// </summary>
-        public DataTable SelectByValidate(string CMND, string Email, string MaSV, string SDT)
+        public DataTable SelectByValidate(string MaSV, string CMND, string Email, string SDT)
         {
             SINHVIENDAL a = new SINHVIENDAL();
-            return a.SelectByValidate(CMND, Email, MaSV, SDT);
+            return a.SelectByValidate(CMND, MaSV, Email, SDT);
         }
         /// <summary>
         /// Passes all sixteen filters through. GioiTinh is an int here, while Insert and

@@ -155,7 +155,7 @@ namespace studenthostel.View.Pages
                         string strQuocTich = "Việt Nam";
                         int iIdQuyen = 2;
                         bool bGioiTinh = iGioiTinh == 1 ? true : false;
-                        if (new SINHVIENDAL().InsertInput(strCMND, strTenTonGiao, strEmail, strGhiChu, bGioiTinh, strHoTen, iIDLop, iIdQuyen, biTrangThaiSuDung, strMaSV, MD5HashGenerator.GenerateKey(strMaSV), dtNgaySinh, strQueQuanChiTiet, strQuocTich, strSDT, strSDTCuaGiaDinh, strHoTenCuaThanNhan, strTenTinh, strTenDanToc) == true)
+                        if (new SINHVIENDAL().InsertInput(strCMND, strTenDanToc, strEmail, strGhiChu, bGioiTinh, strHoTen, iIDLop, iIdQuyen, biTrangThaiSuDung, strMaSV, MD5HashGenerator.GenerateKey(strMaSV), dtNgaySinh, strQueQuanChiTiet, strQuocTich, strSDT, strSDTCuaGiaDinh, strHoTenCuaThanNhan, strTenTinh, strTenTonGiao) == true)
                         {
                             #region Send Email to admin
                             string strHoTenText = txtHoTen.Text;
