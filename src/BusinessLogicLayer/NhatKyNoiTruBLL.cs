@@ -39,10 +39,10 @@ namespace StudentHostel.BusinessLogicLayer
         }
 
         /// <summary>
-        /// Argument order is room first, then student, the reverse of the method name; swapping
-        /// them silently queries the wrong pair.
+        /// Student first, then room, as the method name and its callers have them; the DAL takes
+        /// them the other way round.
         /// </summary>
-        public DataTable SelectListByIdSVAndIdPhong(int wIdPhong, int wIdSV)
+        public DataTable SelectListByIdSVAndIdPhong(int wIdSV, int wIdPhong)
         {
             NhatKyNoiTruDAL nhatKyNoiTruDAL = new NhatKyNoiTruDAL();
             return nhatKyNoiTruDAL.SelectListByIdSVAndIdPhong(wIdPhong, wIdSV);

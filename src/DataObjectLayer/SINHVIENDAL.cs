@@ -464,14 +464,11 @@ namespace StudentHostel.DataObjectLayer
             return _instance.GetRecordSet(_sqlString.ToString(), _params.ToArray(), CommandType.Text);
        }
 
-        /// <summary>
-        /// The procedure is called with no parameters, so the idPhong argument does not reach it.
-        /// </summary>
         internal DataTable SelectListByIdPhong(int idPhong)
         {
             SqlServerDataProvider _instance = new SqlServerDataProvider();
             string _sqlString = @"Sproc_SINHVIEN_SelectListByIdPhong";
-            return _instance.GetRecordSet(_sqlString, CommandType.StoredProcedure);
+            return _instance.GetRecordSet(_sqlString, CommandType.StoredProcedure, new SqlServerDataProvider.DatabaseParamCls("@IdPhong", idPhong));
         }
 
         internal DataTable SelectListNotPhong(int idPhong, int kieuPhong)

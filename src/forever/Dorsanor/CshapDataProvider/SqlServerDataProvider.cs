@@ -65,12 +65,12 @@ namespace forever.Dorsanor.CshapDataProvider
         #region ExecuteNonQuery
         public override bool ExecuteNonQuery(string commamdText)
         {
-            return ExecuteNonQuery(commamdText, null, CommandType.Text);
+            return ExecuteNonQuery(commamdText, (DatabaseParamCls[])null, CommandType.Text);
         }
 
         public override bool ExecuteNonQuery(string commandText, CommandType commandType)
         {
-            return ExecuteNonQuery(commandText, null, commandType);
+            return ExecuteNonQuery(commandText, (DatabaseParamCls[])null, commandType);
         }
 
         public override bool ExecuteNonQuery(string commandText, DatabaseParamCls[] commandParameters)
@@ -144,12 +144,12 @@ namespace forever.Dorsanor.CshapDataProvider
         #region GetRecordSet
         public override DataTable GetRecordSet(string commandText)
         {
-            return GetRecordSet(commandText, null, CommandType.Text);
+            return GetRecordSet(commandText, (DatabaseParamCls[])null, CommandType.Text);
         }
 
         public override DataTable GetRecordSet(string commandText, CommandType commandType)
         {
-            return GetRecordSet(commandText, null, commandType);
+            return GetRecordSet(commandText, (DatabaseParamCls[])null, commandType);
         }
 
         public override DataTable GetRecordSet(string commandText, DatabaseParamCls[] commandParameters)
@@ -177,12 +177,12 @@ namespace forever.Dorsanor.CshapDataProvider
         #region GetRecordSetByDataSet
         public override DataSet GetRecordSetByDataSet(string commandText)
         {
-            return GetRecordSetByDataSet(commandText, null, CommandType.Text);
+            return GetRecordSetByDataSet(commandText, (DatabaseParamCls[])null, CommandType.Text);
         }
 
         public override DataSet GetRecordSetByDataSet(string commandText, CommandType commandType)
         {
-            return GetRecordSetByDataSet(commandText, null, commandType);
+            return GetRecordSetByDataSet(commandText, (DatabaseParamCls[])null, commandType);
         }
 
         public override DataSet GetRecordSetByDataSet(string commandText, DatabaseParamCls[] commandParameters)
