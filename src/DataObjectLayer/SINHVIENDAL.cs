@@ -365,7 +365,7 @@ namespace StudentHostel.DataObjectLayer
 
             if (NgayVaoKTX != null && !NgayVaoKTX.Equals(""))
             {
-                _sqlString.Append(" and NgayVaoKTX = @NgayVaoKTX");
+                _sqlString.Append(" and NgayXinVao = @NgayVaoKTX");
                 _params.Add(new SqlServerDataProvider.DatabaseParamCls("@NgayVaoKTX", NgayVaoKTX));
             }
 

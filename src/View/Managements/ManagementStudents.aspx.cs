@@ -421,7 +421,7 @@ namespace studenthostel.View.Managements
                 Email = dt_SV.Rows[0]["Email"] != null && dt_SV.Rows[0]["Email"].ToString().Equals(email) ? "" : email;
                 SDT = dt_SV.Rows[0]["SDT"] != null && dt_SV.Rows[0]["SDT"].ToString().Equals(sdt) ? "" : sdt;
 
-                check = (new SINHVIENDAL().SelectByValidates(CMND, MaSV, Email, SDT).Rows.Count > 0);
+                check = (new SINHVIENDAL().SelectByValidates(CMND, Email, MaSV, SDT).Rows.Count > 0);
                 if (check)
                 {
                     done = true;
@@ -436,7 +436,7 @@ namespace studenthostel.View.Managements
                         int gioiTinhTemp = (gioiTinh == 1 ? 1 : 0);
 
                         check = !(new SINHVIENBLL().UpdateOnlyByIdSV(maSV, ngaySinh, hoTen, cmnd,
-                            email, thanNhan, sdtGiaDinh, sdt, gioiTinhTemp != 0, tinh, queQuanChiTiet, "Việt Nam", tonGiao, danToc,
+                            email, thanNhan, sdtGiaDinh, sdt, gioiTinhTemp != 0, tinh, queQuanChiTiet, "Việt Nam", danToc, tonGiao,
                             idLoaiSV, false, ghiChu, idLop, idSV, idPhong));
 
                         #region Update nhatKyNoiTruss
@@ -458,8 +458,8 @@ namespace studenthostel.View.Managements
                                 check = (dt_NhatKyNoiTru.Rows.Count > 0 && idLoaiSV == 1) && IdPhongDangO != idPhong;
                                 if (check)
                                 {
-                                    new NhatKyNoiTruBLL().UpdateOnlyByMaNhatKy(idSV, idPhong, DateTime.Now,
-                                "Chuyển phòng", DateTime.Parse(dt_NhatKyNoiTru.Rows[0]["NgayVao"].ToString()), false, "Cán bộ quản lý chuyển phòng",
+                                    new NhatKyNoiTruBLL().UpdateOnlyByMaNhatKy(idSV, IdPhongDangO, DateTime.Parse(dt_NhatKyNoiTru.Rows[0]["NgayVao"].ToString()),
+                                "Chuyển phòng", DateTime.Now, false, "Cán bộ quản lý chuyển phòng",
                                 int.Parse(dt_NhatKyNoiTru.Rows[0]["MaNhatKy"].ToString()));
                                     new NhatKyNoiTruBLL().Insert(idSinhVien, idPhong, ngayVaoNoiTru,
                                         "Chuyển vào", true, "Null");
@@ -469,8 +469,8 @@ namespace studenthostel.View.Managements
                                     check = (dt_NhatKyNoiTru.Rows.Count > 0) && idLoaiSV != 1;
                                     if (check)
                                     {
-                                        new NhatKyNoiTruBLL().UpdateOnlyByMaNhatKy(idSV, idPhong, DateTime.Now,
-                                "Chuyển trạng thái ra khỏi nội trú", DateTime.Parse(dt_NhatKyNoiTru.Rows[0]["NgayVao"].ToString()), false, "Cán bộ quản lý xử lý",
+                                        new NhatKyNoiTruBLL().UpdateOnlyByMaNhatKy(idSV, IdPhongDangO, DateTime.Parse(dt_NhatKyNoiTru.Rows[0]["NgayVao"].ToString()),
+                                "Chuyển trạng thái ra khỏi nội trú", DateTime.Now, false, "Cán bộ quản lý xử lý",
                                 int.Parse(dt_NhatKyNoiTru.Rows[0]["MaNhatKy"].ToString()));
                                     }
                                 }
@@ -541,17 +541,17 @@ namespace studenthostel.View.Managements
                 {
                     int gioiTinhTemp = (gioiTinh == 1 ? 1 : 0);
                     bool check = !(new SINHVIENBLL().Insert(maSV, ngaySinh, hoTen, cmnd,
-                        email, thanNhan, sdtGiaDinh, sdt, gioiTinhTemp != 0, tinh, queQuanChiTiet, "Việt Nam", tonGiao, danToc,
+                        email, thanNhan, sdtGiaDinh, sdt, gioiTinhTemp != 0, tinh, queQuanChiTiet, "Việt Nam", danToc, tonGiao,
                         MD5HashGenerator.GenerateKey("admin"), idLoaiSV, false, ghiChu, idLop, idPhong));
 
                     if (!check)
                     {
                         DataTable dt_SV = new SINHVIENBLL().SelectOnlyByMaSVs(maSV);
-                        check = (idLoaiSV == 1 && dt_SV.Rows.Count > 0);
+                        check = (dt_SV.Rows.Count > 0);
                         if (check)
                         {
                             int idSinhVien = int.Parse(dt_SV.Rows[0]["IdSV"].ToString());
-                            new NhatKyNoiTruBLL().Insert(idSinhVien, idPhong, ngayVaoNoiTru,
+                            if (idLoaiSV == 1) new NhatKyNoiTruBLL().Insert(idSinhVien, idPhong, ngayVaoNoiTru,
                                 "Chuyển vào", true, "Null");
 
                             OnSearch();
