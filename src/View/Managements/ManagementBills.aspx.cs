@@ -471,7 +471,7 @@ namespace studenthostel.View.Managements
                 DateTime NgayThu = dateNgayThuTienDialog.Date;
                 string GhiChu = txtGhiChuDialog.Text;
 
-                double TongTien = 0;
+                double TongTien = double.Parse(tblBieuGiaTien.Rows[0]["ThanhTien"].ToString());
 
                 if (new HoaDonBLL().UpdateOnlyByIdHD(MaHDOld, IdCBQL, IdPhong, TongTien, NgayLapBieu, NgayThu, TgKetThuc, TgBatDau, GhiChu, false, IdBieuGia, IdHD, TrangThai))
                 {
@@ -666,7 +666,7 @@ namespace studenthostel.View.Managements
                 {
                     // The room is looked up by its displayed name, so two rooms with the same name
                     // give the first match.
-                    DataTable tbl = new PHONGBLL().SelectInfoWhere(cbbPhongDialog.Text, "", 0, 0, 0);
+                    DataTable tbl = new PHONGBLL().SelectInfoWhere(cbbPhongDialog.Text, "", 0, 0, -1);
                     if (tbl != null && tbl.Rows.Count > 0)
                     {
                         txtSoLuongThucTeDialog.Text = tbl.Rows[0]["TongSV"].ToString();
@@ -755,7 +755,7 @@ namespace studenthostel.View.Managements
             {
                 pnlHDNoiTruDialog.Visible = true;
                 pnlHDSinhHoatDialog.Visible = false;
-                DataTable tbl = new PHONGBLL().SelectInfoWhere(cbbPhongDialog.Text, "", 0, 0, 0);
+                DataTable tbl = new PHONGBLL().SelectInfoWhere(cbbPhongDialog.Text, "", 0, 0, -1);
                 if (tbl != null && tbl.Rows.Count > 0)
                 {
                     txtSoLuongThucTeDialog.Text = tbl.Rows[0]["TongSV"].ToString();
