@@ -128,9 +128,12 @@ namespace DevExpress.Web.ASPxGridView
             set { ViewState["KeyFieldName"] = value; }
         }
 
+        /// <summary>
+        /// The page shown, always one that exists for the rows and the page size.
+        /// </summary>
         public int PageIndex
         {
-            get { return (int)(ViewState["PageIndex"] ?? 0); }
+            get { return Math.Max(0, Math.Min((int)(ViewState["PageIndex"] ?? 0), PageCount - 1)); }
             set { ViewState["PageIndex"] = value; }
         }
 
@@ -205,7 +208,7 @@ namespace DevExpress.Web.ASPxGridView
 
         private int FirstVisibleRow
         {
-            get { return SettingsPager.PageSize <= 0 ? 0 : Math.Min(PageIndex, PageCount - 1) * SettingsPager.PageSize; }
+            get { return SettingsPager.PageSize <= 0 ? 0 : PageIndex * SettingsPager.PageSize; }
         }
 
         private int VisibleRowCount
@@ -255,7 +258,6 @@ namespace DevExpress.Web.ASPxGridView
             }
             ViewState["Fields"] = fields;
             ViewState["Rows"] = rows;
-            PageIndex = Math.Min(PageIndex, PageCount - 1);
 
             Hashtable templateCells = new Hashtable();
             for (int r = FirstVisibleRow; r < FirstVisibleRow + VisibleRowCount; r++)
@@ -381,7 +383,7 @@ namespace DevExpress.Web.ASPxGridView
                 writer.Write("<tr class=\"dxgvPager\"><td colspan=\"" + columns.Count + "\">");
                 for (int p = 0; p < PageCount; p++)
                 {
-                    if (p == Math.Min(PageIndex, PageCount - 1))
+                    if (p == PageIndex)
                     {
                         writer.Write("<b>" + (p + 1) + "</b> ");
                     }
