@@ -245,34 +245,26 @@ GO
 
 -- Areas: the room count and the capacity come from the rooms that are not deleted; KhuVucDAL
 -- fills SoSVNoiTru and SoChoTrong.
-CREATE PROCEDURE [dbo].[Sproc_KHUVUC_SelectAll] AS
-BEGIN
+CREATE VIEW [dbo].[View_KHUVUC_Info] AS
     SELECT k.[IdKhuVuc], k.[TenKhuVuc], k.[IdCBQL], cb.[HoTenCBQL], k.[IsDelete],
         (SELECT COUNT(*) FROM [dbo].[PHONG] p WHERE p.[IdKhuVuc] = k.[IdKhuVuc] AND p.[IsDelete] = 0) AS [TongSoPhong],
         (SELECT SUM(p.[SoLuongToiDa]) FROM [dbo].[PHONG] p WHERE p.[IdKhuVuc] = k.[IdKhuVuc] AND p.[IsDelete] = 0) AS [SoLuongToiDa],
         0 AS [SoSVNoiTru], 0 AS [SoChoTrong]
-    FROM [dbo].[KHUVUC] k LEFT JOIN [dbo].[CanBo] cb ON cb.[IdCBQL] = k.[IdCBQL]
-    WHERE k.[IsDelete] = 0 ORDER BY k.[IdKhuVuc];
+    FROM [dbo].[KHUVUC] k LEFT JOIN [dbo].[CanBo] cb ON cb.[IdCBQL] = k.[IdCBQL];
+GO
+CREATE PROCEDURE [dbo].[Sproc_KHUVUC_SelectAll] AS
+BEGIN
+    SELECT * FROM [dbo].[View_KHUVUC_Info] WHERE [IsDelete] = 0 ORDER BY [IdKhuVuc];
 END
 GO
 CREATE PROCEDURE [dbo].[Sproc_KHUVUC_SelectOnlyByIdKhuVuc] @wIdKhuVuc INT AS
 BEGIN
-    SELECT k.[IdKhuVuc], k.[TenKhuVuc], k.[IdCBQL], cb.[HoTenCBQL], k.[IsDelete],
-        (SELECT COUNT(*) FROM [dbo].[PHONG] p WHERE p.[IdKhuVuc] = k.[IdKhuVuc] AND p.[IsDelete] = 0) AS [TongSoPhong],
-        (SELECT SUM(p.[SoLuongToiDa]) FROM [dbo].[PHONG] p WHERE p.[IdKhuVuc] = k.[IdKhuVuc] AND p.[IsDelete] = 0) AS [SoLuongToiDa],
-        0 AS [SoSVNoiTru], 0 AS [SoChoTrong]
-    FROM [dbo].[KHUVUC] k LEFT JOIN [dbo].[CanBo] cb ON cb.[IdCBQL] = k.[IdCBQL]
-    WHERE k.[IdKhuVuc] = @wIdKhuVuc AND k.[IsDelete] = 0;
+    SELECT * FROM [dbo].[View_KHUVUC_Info] WHERE [IdKhuVuc] = @wIdKhuVuc AND [IsDelete] = 0;
 END
 GO
 CREATE PROCEDURE [dbo].[Sproc_KHUVUC_SelectOnlyByTenKhuVuc] @wTenKhuVuc NVARCHAR(100) AS
 BEGIN
-    SELECT k.[IdKhuVuc], k.[TenKhuVuc], k.[IdCBQL], cb.[HoTenCBQL], k.[IsDelete],
-        (SELECT COUNT(*) FROM [dbo].[PHONG] p WHERE p.[IdKhuVuc] = k.[IdKhuVuc] AND p.[IsDelete] = 0) AS [TongSoPhong],
-        (SELECT SUM(p.[SoLuongToiDa]) FROM [dbo].[PHONG] p WHERE p.[IdKhuVuc] = k.[IdKhuVuc] AND p.[IsDelete] = 0) AS [SoLuongToiDa],
-        0 AS [SoSVNoiTru], 0 AS [SoChoTrong]
-    FROM [dbo].[KHUVUC] k LEFT JOIN [dbo].[CanBo] cb ON cb.[IdCBQL] = k.[IdCBQL]
-    WHERE k.[TenKhuVuc] = @wTenKhuVuc AND k.[IsDelete] = 0;
+    SELECT * FROM [dbo].[View_KHUVUC_Info] WHERE [TenKhuVuc] = @wTenKhuVuc AND [IsDelete] = 0;
 END
 GO
 CREATE PROCEDURE [dbo].[Sproc_KHUVUC_Insert] @IsDelete BIT, @TenKhuVuc NVARCHAR(100), @IdCBQL INT AS
@@ -335,9 +327,8 @@ BEGIN
 END
 GO
 
--- Students
-CREATE PROCEDURE [dbo].[Sproc_SINHVIEN_SelectInfo] AS
-BEGIN
+-- Students: their class, faculty, state, room and area, the sex as text.
+CREATE VIEW [dbo].[View_SINHVIEN_Info] AS
     SELECT s.[IdSV], s.[MaSV], s.[NgaySinh], s.[HoTen], s.[CMND], s.[Email], s.[ThanNhan], s.[SDTGiaDinh], s.[SDT],
         CASE s.[GioiTinh] WHEN 1 THEN N'Nam' ELSE N'Nữ' END AS [GioiTinh],
         s.[Tinh], s.[QueQuanChiTiet], s.[QuocTich], s.[DanToc], s.[TonGiao], s.[IsDelete], s.[GhiChu], s.[NgayXinVao],
@@ -347,23 +338,16 @@ BEGIN
         INNER JOIN [dbo].[Lop] l ON l.[IdLop] = s.[IdLop]
         INNER JOIN [dbo].[Khoa] kh ON kh.[IdKhoa] = l.[IdKhoa]
         LEFT JOIN [dbo].[PHONG] p ON p.[IdPhong] = s.[IdPhong]
-        LEFT JOIN [dbo].[KHUVUC] k ON k.[IdKhuVuc] = p.[IdKhuVuc]
-    WHERE s.[IsDelete] = 0 ORDER BY s.[IdSV];
+        LEFT JOIN [dbo].[KHUVUC] k ON k.[IdKhuVuc] = p.[IdKhuVuc];
+GO
+CREATE PROCEDURE [dbo].[Sproc_SINHVIEN_SelectInfo] AS
+BEGIN
+    SELECT * FROM [dbo].[View_SINHVIEN_Info] WHERE [IsDelete] = 0 ORDER BY [IdSV];
 END
 GO
 CREATE PROCEDURE [dbo].[Sproc_SINHVIEN_SelectOnlyByMaSV] @wMaSV NVARCHAR(20) AS
 BEGIN
-    SELECT s.[IdSV], s.[MaSV], s.[NgaySinh], s.[HoTen], s.[CMND], s.[Email], s.[ThanNhan], s.[SDTGiaDinh], s.[SDT],
-        CASE s.[GioiTinh] WHEN 1 THEN N'Nam' ELSE N'Nữ' END AS [GioiTinh],
-        s.[Tinh], s.[QueQuanChiTiet], s.[QuocTich], s.[DanToc], s.[TonGiao], s.[IsDelete], s.[GhiChu], s.[NgayXinVao],
-        l.[IdLop], l.[TenLop], tt.[IdTrangThai], tt.[TenTrangThai], kh.[IdKhoa], kh.[TenKhoa], p.[IdPhong], p.[TenPhong], k.[IdKhuVuc], k.[TenKhuVuc]
-    FROM [dbo].[SINHVIEN] s
-        INNER JOIN [dbo].[TrangThai] tt ON tt.[IdTrangThai] = s.[IdTrangThai]
-        INNER JOIN [dbo].[Lop] l ON l.[IdLop] = s.[IdLop]
-        INNER JOIN [dbo].[Khoa] kh ON kh.[IdKhoa] = l.[IdKhoa]
-        LEFT JOIN [dbo].[PHONG] p ON p.[IdPhong] = s.[IdPhong]
-        LEFT JOIN [dbo].[KHUVUC] k ON k.[IdKhuVuc] = p.[IdKhuVuc]
-    WHERE s.[MaSV] = @wMaSV AND s.[IsDelete] = 0;
+    SELECT * FROM [dbo].[View_SINHVIEN_Info] WHERE [MaSV] = @wMaSV AND [IsDelete] = 0;
 END
 GO
 CREATE PROCEDURE [dbo].[Sproc_SINHVIEN_SelectOnlyByMaSVs] @maSV NVARCHAR(20) AS

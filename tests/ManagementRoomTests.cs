@@ -9,18 +9,6 @@ public class ManagementRoomTests
 
     static async Task<WebFormPage> Search(WebFormPage page, string name) => await page.Post(new() { ["txtTenPhongSearch"] = name }, "bntSearch");
 
-    static async Task<WebFormPage> OpenStudents(string room)
-    {
-        var page = await Search(await WebFormPage.Open(Path), room);
-        return await page.Post(target: "lkbtListSVShow", ticks: ("GridChange", page.Row("GridChange", room)));
-    }
-
-    static async Task<List<string>> AddStudent(WebFormPage page, string code)
-    {
-        await page.Post(new() { ["GridLookupDialogSV"] = code }, "bntAddSVDialogSV");
-        return page.Alerts();
-    }
-
     [Fact]
     public async Task RoomsAreAddedSearchedEditedDeletedAndTakeStudents()
     {
@@ -50,9 +38,9 @@ public class ManagementRoomTests
         Assert.Equal(new[] { "[KTX] - Đã sửa dữ liệu thành công" }, page.Alerts());
         Assert.Equal(new[] { first + "X", east, "3" }, Assert.Single(page.Grid("GridChange"))[1..4]);
 
-        page = await OpenStudents(first + "X");
+        page = await Steps.OpenRoomStudents(first + "X");
         Assert.Contains(page.Grid("GridLookupDialogSV_GridView"), r => r[1] == student);
-        Assert.Equal(new[] { "[KTX] - Đã thêm dữ liệu thành công" }, await AddStudent(page, student.ToLowerInvariant()));
+        Assert.Equal(new[] { "[KTX] - Đã thêm dữ liệu thành công" }, await Steps.AddToRoom(page, student.ToLowerInvariant()));
         Assert.Equal(student, Assert.Single(page.Grid("grvListSinhVien"))[1]);
         Assert.Equal("1", page.Text("lblSoSVNoiTruDialogSV"));
         await page.Post(button: "bntDeleteSVDialogSV", ticks: ("grvListSinhVien", 0));
@@ -73,12 +61,12 @@ public class ManagementRoomTests
         await Steps.AddArea(area);
         await Steps.AddRoom(room, area, capacity: 2);
         foreach (string student in students) await Steps.Register(student);
-        var page = await OpenStudents(room);
+        var page = await Steps.OpenRoomStudents(room);
 
-        Assert.Equal(new[] { "[KTX] - Đã thêm dữ liệu thành công" }, await AddStudent(page, students[0]));
-        Assert.Equal(new[] { "[KTX] - Sinh viên này đã thuộc về phòng này" }, await AddStudent(page, students[0]));
-        Assert.Equal(new[] { "[KTX] - Đã thêm dữ liệu thành công" }, await AddStudent(page, students[1]));
-        Assert.Equal(new[] { "[KTX] - Bạn không thể thêm sinh viên này vào phòng do đã đủ chỗ" }, await AddStudent(page, students[2]));
+        Assert.Equal(new[] { "[KTX] - Đã thêm dữ liệu thành công" }, await Steps.AddToRoom(page, students[0]));
+        Assert.Equal(new[] { "[KTX] - Sinh viên này đã thuộc về phòng này" }, await Steps.AddToRoom(page, students[0]));
+        Assert.Equal(new[] { "[KTX] - Đã thêm dữ liệu thành công" }, await Steps.AddToRoom(page, students[1]));
+        Assert.Equal(new[] { "[KTX] - Bạn không thể thêm sinh viên này vào phòng do đã đủ chỗ" }, await Steps.AddToRoom(page, students[2]));
         Assert.Equal(2, page.Grid("grvListSinhVien").Count);
     }
 
@@ -90,13 +78,13 @@ public class ManagementRoomTests
         await Steps.AddRoom(from, area);
         await Steps.AddRoom(to, area);
         await Steps.Register(student);
-        await AddStudent(await OpenStudents(from), student);
+        await Steps.AddToRoom(await Steps.OpenRoomStudents(from), student);
 
-        var page = await OpenStudents(to);
-        Assert.Equal(new[] { "[KTX] - Đã thêm dữ liệu thành công" }, await AddStudent(page, student));
+        var page = await Steps.OpenRoomStudents(to);
+        Assert.Equal(new[] { "[KTX] - Đã thêm dữ liệu thành công" }, await Steps.AddToRoom(page, student));
 
-        Assert.Empty((await OpenStudents(from)).Grid("grvListSinhVien"));
-        Assert.Equal(student, Assert.Single((await OpenStudents(to)).Grid("grvListSinhVien"))[1]);
+        Assert.Empty((await Steps.OpenRoomStudents(from)).Grid("grvListSinhVien"));
+        Assert.Equal(student, Assert.Single((await Steps.OpenRoomStudents(to)).Grid("grvListSinhVien"))[1]);
     }
 
     [Fact]
@@ -106,7 +94,7 @@ public class ManagementRoomTests
         await Steps.AddArea(area);
         await Steps.AddRoom(room, area);
         await Steps.Register(student);
-        await AddStudent(await OpenStudents(room), student);
+        await Steps.AddToRoom(await Steps.OpenRoomStudents(room), student);
 
         var page = await Search(await WebFormPage.Open(Path), room);
         await page.Post(target: "lbtDeletes", ticks: ("GridChange", 0));

@@ -88,10 +88,8 @@ public class ManagementStudentsTests
         await Steps.AddArea(area);
         await Steps.AddRoom(room, area);
         await Steps.Register(student);
-        var rooms = await WebFormPage.Open("/View/Managements/ManagementRoom.aspx");
-        await rooms.Post(new() { ["txtTenPhongSearch"] = room }, "bntSearch");
-        await rooms.Post(target: "lkbtListSVShow", ticks: ("GridChange", 0));
-        await rooms.Post(new() { ["GridLookupDialogSV"] = student }, "bntAddSVDialogSV");
+        var rooms = await Steps.OpenRoomStudents(room);
+        await Steps.AddToRoom(rooms, student);
         await rooms.Post(button: "bntDeleteSVDialogSV", ticks: ("grvListSinhVien", 0));
 
         var page = await Search(student);

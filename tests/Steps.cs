@@ -30,6 +30,21 @@ public static class Steps
         Assert.Contains("[KTX] - Đã thêm dữ liệu thành công", page.Alerts());
     }
 
+    /// <summary>The students dialog of a room on the ManagementRoom page.</summary>
+    public static async Task<WebFormPage> OpenRoomStudents(string room)
+    {
+        var page = await WebFormPage.Open("/View/Managements/ManagementRoom.aspx");
+        await page.Post(new() { ["txtTenPhongSearch"] = room }, "bntSearch");
+        return await page.Post(target: "lkbtListSVShow", ticks: ("GridChange", page.Row("GridChange", room)));
+    }
+
+    /// <summary>Types a student code into the students dialog of a room and adds it; returns the messages.</summary>
+    public static async Task<List<string>> AddToRoom(WebFormPage page, string code)
+    {
+        await page.Post(new() { ["GridLookupDialogSV"] = code }, "bntAddSVDialogSV");
+        return page.Alerts();
+    }
+
     /// <summary>The Registry form filled for a student whose ID card, e-mail and phone derive from the code.</summary>
     public static async Task<WebFormPage> Register(string code, string sex = "Nam", string name = "Nguyễn Văn Sinh", string ethnicity = "Kinh", string religion = "Không")
     {
