@@ -288,7 +288,7 @@ class Engine
         if (style == 103 && DateTime.TryParseExact(text, new[] { "d/M/yyyy", "d/M/yyyy H:mm:ss" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out var dayFirst))
             return dayFirst;
         if (DateTime.TryParseExact(text, DateForms, CultureInfo.GetCultureInfo("en-US"), DateTimeStyles.None, out var date))
-            return date;
+            return date.Year >= 1753 ? date : throw new SqlError(242, "The conversion of a varchar data type to a datetime data type resulted in an out-of-range value.");
         throw new SqlError(241, "Conversion failed when converting date and/or time from character string.");
     }
 
