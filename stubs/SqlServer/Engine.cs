@@ -269,7 +269,7 @@ class Engine
         if (t.Contains("BIT")) return value is string s ? (s == "True" || s == "1") : System.Convert.ToBoolean(value);
         if (t.Contains("INT")) return System.Convert.ToInt64(value, CultureInfo.InvariantCulture);
         if (t.Contains("FLOAT") || t.Contains("REAL")) return System.Convert.ToDouble(value, CultureInfo.InvariantCulture);
-        if (t.Contains("CHAR")) return value is DateTime d ? d.ToString(CultureInfo.GetCultureInfo("en-US")) : System.Convert.ToString(value, CultureInfo.InvariantCulture);
+        if (t.Contains("CHAR")) return System.Convert.ToString(value, CultureInfo.InvariantCulture);
         return value;
     }
     #endregion
