@@ -9,6 +9,15 @@ public class ManagementRoomTests
 
     static async Task<WebFormPage> Search(WebFormPage page, string name) => await page.Post(new() { ["txtTenPhongSearch"] = name }, "bntSearch");
 
+    /// <summary>The rooms that a search shows with the given entries chosen in its lists.</summary>
+    static async Task<List<string[]>> SearchBy(params (string id, string text)[] choices)
+    {
+        var page = await WebFormPage.Open(Path);
+        await page.Post(choices.ToDictionary(c => c.id, c => page.Option(c.id, c.text)), "bntSearch");
+        Assert.Empty(page.Alerts());
+        return page.Grid("GridChange");
+    }
+
     [Fact]
     public async Task RoomsAreAddedSearchedEditedDeletedAndTakeStudents()
     {
@@ -29,8 +38,9 @@ public class ManagementRoomTests
 
         page = await Search(await WebFormPage.Open(Path), first.ToLowerInvariant());
         Assert.Equal(new[] { first, east, "4", "Phòng 4 người", "0", "Nữ" }, Assert.Single(page.Grid("GridChange"))[1..]);
-        await page.Post(new() { ["txtTenPhongSearch"] = "", ["cbbTenKhuVucSearch"] = page.Option("cbbTenKhuVucSearch", west) }, "bntSearch");
-        Assert.Equal(second, Assert.Single(page.Grid("GridChange"))[1]);
+        Assert.Equal(first, Assert.Single(await SearchBy(("cbbTenKhuVucSearch", east), ("cbbKieuPhongSearch", "Nữ")))[1]);
+        Assert.Equal(second, Assert.Single(await SearchBy(("cbbTenKhuVucSearch", west), ("cbbLoaiPhongSearch", "Phòng 6 người")))[1]);
+        Assert.Equal(first, Assert.Single(await SearchBy(("cbbLoaiPhongSearch", "Phòng 4 người"), ("cbbKieuPhongSearch", "Nữ")))[1]);
 
         page = await Search(await WebFormPage.Open(Path), first);
         await page.Post(target: "lkbtEditShow", ticks: ("GridChange", 0));

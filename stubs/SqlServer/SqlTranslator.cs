@@ -69,8 +69,17 @@ static class SqlTranslator
             }
             else if (char.IsDigit(c) || (c == '.' && i + 1 < sql.Length && char.IsDigit(sql[i + 1])))
             {
-                while (i < sql.Length && (char.IsLetterOrDigit(sql[i]) || sql[i] == '.' ||
-                       ((sql[i] == '+' || sql[i] == '-') && (sql[i - 1] == 'E' || sql[i - 1] == 'e')))) i++;
+                // As in SQL Server, a number is digits, one decimal point and an exponent; a word
+                // written right after it ("= 5AND") starts a token of its own.
+                while (i < sql.Length && char.IsDigit(sql[i])) i++;
+                if (i < sql.Length && sql[i] == '.') i++;
+                while (i < sql.Length && char.IsDigit(sql[i])) i++;
+                int exponent = i + 1 < sql.Length && (sql[i] == 'E' || sql[i] == 'e') ? (sql[i + 1] is '+' or '-' ? i + 2 : i + 1) : -1;
+                if (exponent > 0 && exponent < sql.Length && char.IsDigit(sql[exponent]))
+                {
+                    i = exponent;
+                    while (i < sql.Length && char.IsDigit(sql[i])) i++;
+                }
                 tokens.Add(new Token(TokenKind.Number, sql[start..i]));
             }
             else
@@ -86,8 +95,12 @@ static class SqlTranslator
     public static string Render(IEnumerable<Token> tokens)
     {
         var sql = new StringBuilder();
+        Token? previous = null;
         foreach (var token in tokens)
         {
+            // SQLite does not end a number at a letter, so a word after a number is set apart.
+            if (previous?.Kind == TokenKind.Number && token.Kind is TokenKind.Word or TokenKind.Param) sql.Append(' ');
+            previous = token;
             sql.Append(token.Kind == TokenKind.String ? "'" + token.Text.Replace("'", "''") + "'" : token.Text);
         }
         return sql.ToString();
