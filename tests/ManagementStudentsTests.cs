@@ -39,9 +39,13 @@ public class ManagementStudentsTests
     [Fact]
     public async Task StudentsAreAddedSearchedEditedAndDeleted()
     {
-        string area = Steps.Unique("Khu SV "), room = Steps.Unique("PS"), resident = Steps.Unique("SA"), waiting = Steps.Unique("SA"), registered = Steps.Unique("SA");
+        string area = Steps.Unique("Khu SV "), gone = Steps.Unique("PS"), room = Steps.Unique("PS"), resident = Steps.Unique("SA"), waiting = Steps.Unique("SA"), registered = Steps.Unique("SA");
         await Steps.AddArea(area);
+        await Steps.AddRoom(gone, area);
         await Steps.AddRoom(room, area);
+        var rooms = await WebFormPage.Open("/View/Managements/ManagementRoom.aspx");
+        await rooms.Post(new() { ["txtTenPhongSearch"] = gone }, "bntSearch");
+        await rooms.Post(target: "lbtDeletes", ticks: ("GridChange", 0));
         await Steps.Register(registered);
         var page = await WebFormPage.Open(Path);
         await AddStudent(page, resident, "Đang nội trú", "Mường", area, room);
@@ -50,6 +54,15 @@ public class ManagementStudentsTests
         await page.Post(new() { ["cbbDanTocSearch"] = page.Option("cbbDanTocSearch", "Mường") }, "bntSearch");
         var row = Assert.Single(page.Grid("GridChange"));
         Assert.Equal(new[] { resident, "Mường", "Công giáo", "Đà Nẵng", "CK1", "Cơ khí", "Đang nội trú", room, area }, row[1..2].Concat(row[8..]).ToArray());
+
+        page = await Search(resident);
+        await page.Post(target: "lkbtEditShow", ticks: ("GridChange", 0));
+        Assert.Equal(new[] { page.Option("cbbPhongDialog", room), page.Option("cbbKhuVucDialog", area) }, new[] { page.Value("cbbPhongDialog"), page.Value("cbbKhuVucDialog") });
+        await page.Post(new() { ["txtGhiChuDialog"] = "Ở gần cửa sổ" }, "bntEditSaveDialog");
+        Assert.Equal(new[] { "[KTX] - Đã sửa dữ liệu thành công" }, page.Alerts());
+        Assert.Equal(new[] { "Đang nội trú", room, area }, Assert.Single(page.Grid("GridChange"))[^3..]);
+        await page.Post(target: "lkbtEditShow", ticks: ("GridChange", 0));
+        Assert.Equal("Ở gần cửa sổ", page.Value("txtGhiChuDialog"));
 
         page = await Search(waiting);
         await page.Post(target: "lkbtEditShow", ticks: ("GridChange", 0));

@@ -140,8 +140,9 @@ namespace DevExpress.Web.ASPxEditors
 
     /// <summary>
     /// A drop-down list. Items come from markup or from DataSource + ValueField + TextField on
-    /// DataBind, and are kept in view state with the selection. Setting Text selects the item
-    /// with that text; a text or index set before the items are bound is applied when they are.
+    /// DataBind, and are kept in view state with the selection. Setting Text or Value selects the
+    /// item with that text or value; a text or index set before the items are bound is applied when
+    /// they are.
     /// </summary>
     public class ASPxComboBox : WebControl, IPostBackDataHandler
     {
@@ -196,6 +197,7 @@ namespace DevExpress.Web.ASPxEditors
         public object Value
         {
             get { return SelectedItem != null ? SelectedItem.Value : null; }
+            set { SelectedIndex = items.FindIndex(item => Convert.ToString(item.Value) == Convert.ToString(value)); }
         }
 
         public string Text

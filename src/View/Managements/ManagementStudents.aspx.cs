@@ -302,11 +302,11 @@ namespace studenthostel.View.Managements
 
                 str = dt.Rows[0]["IdPhong"].ToString();
                 int idPhong = !(str.Equals("") || str.Equals("Null")) ? int.Parse(str) : 0;
-                cbbPhongDialog.SelectedIndex = idPhong;
+                cbbPhongDialog.Value = idPhong;
 
                 str = dt.Rows[0]["IdKhuVuc"].ToString();
                 int idKhuVuc = !(str.Equals("") || str.Equals("Null")) ? int.Parse(str) : 0;
-                cbbKhuVucDialog.SelectedIndex = idKhuVuc;
+                cbbKhuVucDialog.Value = idKhuVuc;
 
                 cbbDanTocDialog.Text = !dt.Rows[0]["DanToc"].ToString().Equals("") ? dt.Rows[0]["DanToc"].ToString() : "-- Xin lựa chọn --";
                 cbbTonGiaoDialog.Text = !dt.Rows[0]["TonGiao"].ToString().Equals("") ? dt.Rows[0]["TonGiao"].ToString() : "-- Xin lựa chọn --";
