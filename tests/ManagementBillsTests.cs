@@ -54,8 +54,13 @@ public class ManagementBillsTests
         page = await Search(metered);
         await page.Post(target: "lkbtEditShow", ticks: ("GridChange", 0));
         Assert.Equal("3000 (kWh)", page.Text("lblDonViDialog"));
-        await page.Post(new() { ["txtGhiChuDialog"] = "Đã thu", ["cbbTrangThaiHoaDonDialog"] = page.Option("cbbTrangThaiHoaDonDialog", "Đã thu tiền") }, "bntEditSaveDialog");
-        Assert.Equal(new[] { metered, "150000", "1" }, new[] { page.Grid("GridChange")[0][1], page.Grid("GridChange")[0][7], page.Grid("GridChange")[0][12] });
+        string renamed = metered + "M";
+        await page.Post(new()
+        {
+            ["txtMaHDDialog"] = renamed, ["txtMaHDSearch"] = renamed, ["txtGhiChuDialog"] = "Đã thu",
+            ["cbbTrangThaiHoaDonDialog"] = page.Option("cbbTrangThaiHoaDonDialog", "Đã thu tiền"),
+        }, "bntEditSaveDialog");
+        Assert.Equal(new[] { renamed, "150000", "1" }, new[] { page.Grid("GridChange")[0][1], page.Grid("GridChange")[0][7], page.Grid("GridChange")[0][12] });
         await page.Post(target: "lkbtEditShow", ticks: ("GridChange", 0));
         Assert.False(page.Shows("bntEditSaveDialog"));
         Assert.True(page.Shows("txtGhiChuDialog"));
@@ -80,5 +85,13 @@ public class ManagementBillsTests
 
         Assert.Equal(new[] { "[KTX] - Mã hóa đơn này đã được sử dụng với một hóa đơn khác" }, page.Alerts());
         Assert.Equal("120000", Assert.Single((await Search(code)).Grid("GridChange"))[7]);
+
+        string other = Steps.Unique("HDC");
+        await AddBill(page, other, "Tiền nước", room, "Nước sinh hoạt", "25", "40");
+        page = await Search(other);
+        await page.Post(target: "lkbtEditShow", ticks: ("GridChange", 0));
+        await page.Post(new() { ["txtMaHDDialog"] = code }, "bntEditSaveDialog");
+        Assert.Equal(new[] { "[KTX] - Mã hóa đơn này đã được sử dụng với một hóa đơn khác" }, page.Alerts());
+        Assert.Single((await Search(other)).Grid("GridChange"));
     }
 }

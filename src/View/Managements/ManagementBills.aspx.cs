@@ -473,7 +473,7 @@ namespace studenthostel.View.Managements
 
                 double TongTien = double.Parse(tblBieuGiaTien.Rows[0]["ThanhTien"].ToString());
 
-                if (new HoaDonBLL().UpdateOnlyByIdHD(MaHDOld, IdCBQL, IdPhong, TongTien, NgayLapBieu, NgayThu, TgKetThuc, TgBatDau, GhiChu, false, IdBieuGia, IdHD, TrangThai))
+                if (new HoaDonBLL().UpdateOnlyByIdHD(txtMaHDDialog.Text, IdCBQL, IdPhong, TongTien, NgayLapBieu, NgayThu, TgKetThuc, TgBatDau, GhiChu, false, IdBieuGia, IdHD, TrangThai))
                 {
                     if (IdLoaiHoaDon == 3)
                     {
