@@ -39,14 +39,13 @@ namespace StudentHostel.DataAccessLayer
         }
 
         /// <summary>
-        /// Calls a KhuVuc procedure, not a TrangThai one, and goes through ExecuteNonQuery, so no
-        /// rows come back; only the provider's bool is returned.
+        /// Calls a KhuVuc procedure, not a TrangThai one, and returns the area rows it selects.
         /// </summary>
-        public bool SelectOnlyByIdKhuVucAndTenKhuVuc(int wIdKhuVuc, string wTenKhuVuc)
+        public DataTable SelectOnlyByIdKhuVucAndTenKhuVuc(int wIdKhuVuc, string wTenKhuVuc)
         {
             SqlServerDataProvider sql = new SqlServerDataProvider();
             string storeName = "Sproc_KhuVuc_SelectOnlyByIdKhuVucAndTenKhuVuc"; 
-            return sql.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@wIdKhuVuc", wIdKhuVuc), new SqlServerDataProvider.DatabaseParamCls("@wTenKhuVuc", wTenKhuVuc) }, CommandType.StoredProcedure);
+            return sql.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@wIdKhuVuc", wIdKhuVuc), new SqlServerDataProvider.DatabaseParamCls("@wTenKhuVuc", wTenKhuVuc) }, CommandType.StoredProcedure);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using forever.Dorsanor.CshapDataProvider;
@@ -192,25 +193,35 @@ namespace StudentHostel.DataObjectLayer
 		                                                "TrangThai) "+
                                                 "VALUES (" +
                                                         "@MaHD , " +
-                                                         IdCBQL + " ,		" +
-                                                         IdPhong + " ,	" +
-                                                         ThanhTien + " ,	'" +
-                                                         NgayLapBieu + "' ,		" + 
-                                                         (NgayThu.HasValue == true?"'" +NgayThu + "',":"") +
-                                                         " 		'"+
-		                                                 TgKetThuc+"' , '"+
-		                                                 TgBatDau+"' ,		"+
-		                                                 "@GhiChu ,		'"+
-		                                                 IsDelete+"', '"+
-		                                                 IdBGHD+"',"+
-                                                          idTrangThaiHoaDon +
+                                                         "@IdCBQL ,		" +
+                                                         "@IdPhong ,	" +
+                                                         "@ThanhTien ,	" +
+                                                         "@NgayLapBieu ,		" + 
+                                                         (NgayThu.HasValue == true?"@NgayThu,":"") +
+                                                         " 		"+
+		                                                 "@TgKetThuc , "+
+		                                                 "@TgBatDau ,		"+
+		                                                 "@GhiChu ,		"+
+		                                                 "@IsDelete, "+
+		                                                 "@IdBGHD,"+
+                                                          "@TrangThai" +
                                                     ")";
-            // Only MaHD and GhiChu are sent as parameters. The other values are placed into the
-            // SQL text as strings, so dates and the double ThanhTien are written in the current
-            // culture's ToString format. A null MaHD or GhiChu is stored as an empty string.
+            // Every value is sent as a parameter, so dates and the double ThanhTien keep their
+            // value whatever the current culture. A null MaHD or GhiChu is stored as an empty
+            // string.
             return provider.ExecuteNonQuery(strSql, CommandType.Text,
                 new SqlServerDataProvider.DatabaseParamCls("@MaHD", MaHD ?? ""),
-                new SqlServerDataProvider.DatabaseParamCls("@GhiChu", GhiChu ?? "")
+                new SqlServerDataProvider.DatabaseParamCls("@IdCBQL", IdCBQL),
+                new SqlServerDataProvider.DatabaseParamCls("@IdPhong", IdPhong),
+                new SqlServerDataProvider.DatabaseParamCls("@ThanhTien", ThanhTien),
+                new SqlServerDataProvider.DatabaseParamCls("@NgayLapBieu", NgayLapBieu),
+                new SqlServerDataProvider.DatabaseParamCls("@NgayThu", NgayThu),
+                new SqlServerDataProvider.DatabaseParamCls("@TgKetThuc", TgKetThuc),
+                new SqlServerDataProvider.DatabaseParamCls("@TgBatDau", TgBatDau),
+                new SqlServerDataProvider.DatabaseParamCls("@GhiChu", GhiChu ?? ""),
+                new SqlServerDataProvider.DatabaseParamCls("@IsDelete", IsDelete),
+                new SqlServerDataProvider.DatabaseParamCls("@IdBGHD", IdBGHD),
+                new SqlServerDataProvider.DatabaseParamCls("@TrangThai", idTrangThaiHoaDon)
                 );
         }
         /// <summary>
@@ -355,29 +366,33 @@ WHERE hd.IsDelete =0 and 1=1
                 {
                     sbsql.AppendFormat(" AND cb.IdCBQL = {0}", IdCBQL);
                 }
-                // The default DateTime is detected by comparing its ToString() text. This only
-                // matches under a culture that formats it as "1/1/0001 12:00:00 AM", and under
-                // other cultures the default date is treated as a real filter value.
-                if (NgayBatDau != null && !NgayBatDau.ToString().Equals("1/1/0001 12:00:00 AM"))
+                // The default DateTime means no date was picked, so it adds no filter. A picked
+                // date is sent as a parameter, whatever the current culture.
+                List<SqlServerDataProvider.DatabaseParamCls> _params = new List<SqlServerDataProvider.DatabaseParamCls>();
+                if (NgayBatDau != null && NgayBatDau != DateTime.MinValue)
                 {
                     // Both sides are cast to DATE, so the match ignores time of day. For example,
                     // a TgBatDau of 2:30 PM on a given day matches a search for that day.
-                    sbsql.AppendFormat(" AND CAST(hd.TgBatDau AS DATE) = CAST('{0}' AS DATE)", NgayBatDau);
+                    sbsql.Append(" AND CAST(hd.TgBatDau AS DATE) = CAST(@NgayBatDau AS DATE)");
+                    _params.Add(new SqlServerDataProvider.DatabaseParamCls("@NgayBatDau", NgayBatDau));
                 }
 
-                if (NgayKetThuc != null &&  !NgayKetThuc.ToString().Equals("1/1/0001 12:00:00 AM"))
+                if (NgayKetThuc != null && NgayKetThuc != DateTime.MinValue)
                 {
-                    sbsql.AppendFormat(" AND CAST(hd.TgKetThuc AS DATE) =  CAST('{0}' AS DATE)", NgayKetThuc);
+                    sbsql.Append(" AND CAST(hd.TgKetThuc AS DATE) =  CAST(@NgayKetThuc AS DATE)");
+                    _params.Add(new SqlServerDataProvider.DatabaseParamCls("@NgayKetThuc", NgayKetThuc));
                 }
 
-                if (NgayTaoHoaDon != null &&  !NgayTaoHoaDon.ToString().Equals("1/1/0001 12:00:00 AM"))
+                if (NgayTaoHoaDon != null && NgayTaoHoaDon != DateTime.MinValue)
                 {
-                    sbsql.AppendFormat(" AND CAST(hd.NgayLapBieu AS DATE) =  CAST('{0}' AS DATE)", NgayTaoHoaDon);
+                    sbsql.Append(" AND CAST(hd.NgayLapBieu AS DATE) =  CAST(@NgayTaoHoaDon AS DATE)");
+                    _params.Add(new SqlServerDataProvider.DatabaseParamCls("@NgayTaoHoaDon", NgayTaoHoaDon));
                 }
 
-                if (NgayThuTien != null &&  !NgayThuTien.ToString().Equals("1/1/0001 12:00:00 AM"))
+                if (NgayThuTien != null && NgayThuTien != DateTime.MinValue)
                 {
-                    sbsql.AppendFormat(" AND CAST(hd.NgayThu AS DATE) =  CAST('{0}' AS DATE)", NgayThuTien);
+                    sbsql.Append(" AND CAST(hd.NgayThu AS DATE) =  CAST(@NgayThuTien AS DATE)");
+                    _params.Add(new SqlServerDataProvider.DatabaseParamCls("@NgayThuTien", NgayThuTien));
                 }
                 if (Phong > 0)
                 {
@@ -391,8 +406,8 @@ WHERE hd.IsDelete =0 and 1=1
                 {
                     sbsql.AppendFormat(" AND hd.TrangThai = {0}", TrangThaiHoaDon);
                 }
-             return provider.GetRecordSet(sbsql.ToString(), CommandType.Text,
-                                          new SqlServerDataProvider.DatabaseParamCls("@MaHD", MaHD ?? ""));
+             _params.Add(new SqlServerDataProvider.DatabaseParamCls("@MaHD", MaHD ?? ""));
+             return provider.GetRecordSet(sbsql.ToString(), CommandType.Text, _params.ToArray());
          }
 
 

@@ -13,12 +13,6 @@ namespace forever.Dorsanor.CshapDataProvider
 
         public SqlServerLHLog()
         {
-            // Timestamps are captured once at construction, so every entry written by one instance
-            // carries the creation time, not the time of the error.
-            sFormat = DateTime.Now.ToShortDateString().ToString() + " " + DateTime.Now.ToLongTimeString().ToString() + " --- ";
-            // Day and month are not zero padded, e.g. 5-3-2024, and this string selects the daily
-            // file name.
-            sTime = DateTime.Now.Day + "-" + DateTime.Now.Month + "-" + DateTime.Now.Year;
         }
 
         public void Error(Exception ex)
@@ -33,6 +27,11 @@ namespace forever.Dorsanor.CshapDataProvider
 
         private void ErrorLog(string sErrMsg, string stackTrace)
         {
+            // Timestamps are taken for each entry, so every entry carries the time of the error.
+            sFormat = DateTime.Now.ToShortDateString().ToString() + " " + DateTime.Now.ToLongTimeString().ToString() + " --- ";
+            // Day and month are not zero padded, e.g. 5-3-2024, and this string selects the daily
+            // file name.
+            sTime = DateTime.Now.Day + "-" + DateTime.Now.Month + "-" + DateTime.Now.Year;
             try
             {
                 string machineName = "";

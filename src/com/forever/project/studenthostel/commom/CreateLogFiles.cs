@@ -36,6 +36,7 @@ namespace com.forever.project.studenthostel.commom
         {
             string userName = "logadmin";
             bool success = false;
+            int count = 0;
             // MapPath("ErrorLog") resolves relative to the current request's folder, so pages in
             // different folders log to different ErrorLog directories.
             if (!Directory.Exists(System.Web.HttpContext.Current.Server.MapPath("ErrorLog"))) 
@@ -47,8 +48,8 @@ namespace com.forever.project.studenthostel.commom
             {
                 path = System.Web.HttpContext.Current.Server.MapPath("ErrorLog");
             }
-            // Retries until the write succeeds, with no limit or delay; a lasting failure such as
-            // a locked file or a denied path keeps the request in this loop.
+            // Tries up to three times, for example when another writer holds the file; after the
+            // third failure the entry is dropped from the file and only mailed.
             do
             {
                 
@@ -61,9 +62,10 @@ namespace com.forever.project.studenthostel.commom
                         string strMessage = "";
                         if (File.Exists(sPathName))
                         {
-                            StreamReader sr = new StreamReader(sPathName);
-                            strMessage = sr.ReadToEnd();
-                            sr.Close();
+                            using (StreamReader sr = new StreamReader(sPathName))
+                            {
+                                strMessage = sr.ReadToEnd();
+                            }
                         }
 
                         string str = "";
@@ -74,20 +76,21 @@ namespace com.forever.project.studenthostel.commom
 
                         // false overwrites the file; the old text was already added to str after
                         // the new entry, so nothing is lost.
-                        StreamWriter sw = new StreamWriter(sPathName, false);
-                        sw.Write(str);
-                        sw.AutoFlush = true;
-                        sw.Flush();
-                        sw.Dispose();
-                        sw.Close();
+                        using (StreamWriter sw = new StreamWriter(sPathName, false))
+                        {
+                            sw.Write(str);
+                            sw.AutoFlush = true;
+                            sw.Flush();
+                        }
                         success = true;
                 }
                 catch (Exception ex)
                 {
                     success = false;
+                    count++;
                 }
             }
-            while (!success);
+            while (!success && count < 3);
 
             //Gui mail ve admin 
                 try
@@ -97,8 +100,8 @@ namespace com.forever.project.studenthostel.commom
                     String msg = str;
                     msg = msg +"####"+ sFormat + " Loi : " + sErrMsg + "\n";
                     msg = msg + "Stack Trace :" + stackTrace + "\n";
-                    // Runs only after the file write has succeeded; mail failures are swallowed so
-                    // logging never throws to the caller.
+                    // Runs after the file write, whether or not it succeeded; mail failures are
+                    // swallowed so logging never throws to the caller.
                     SendMailX.SendMailError.SendM(msg, "alertadmin",sErrMsg);
                 }
                 catch (Exception ex)

@@ -16,7 +16,7 @@ namespace com.forever.project.studenthostel.commom
     {
         public string GetConnectionString()
         {
-            return @"Server=dbserver.example;Database=StudentHostel;UId=sa;pwd=YOUR_PASSWORD;";
+            return System.Configuration.ConfigurationManager.ConnectionStrings["StudentHostel"].ConnectionString;
         }
         /// <summary>
         /// Returns null on failure. On success the caller owns the reader and must close it;

@@ -58,8 +58,8 @@ namespace per.forever.project.studenthostel.Commom
 
                         // The caller's From address goes on the message, while the login
                         // credentials come from FromEmailAddress and FromEmailPassword in
-                        // configuration.
-                        MailMessage mail = new MailMessage(From, To, Title, Content);
+                        // configuration. The message takes its recipients separated by commas.
+                        MailMessage mail = new MailMessage(From, To.Replace(';', ','), Title, Content);
                         mail.BodyEncoding = System.Text.Encoding.UTF8;
                         mail.SubjectEncoding = System.Text.Encoding.UTF8;
                         mail.Priority = MailPriority.High;
@@ -89,7 +89,13 @@ namespace per.forever.project.studenthostel.Commom
                         // setting decides the server.
                         smtpserver.Host = SMTPHost.ToString();
                         smtpserver.EnableSsl = true;
-                        smtpserver.Send(mail);
+                        // Disposing the message closes its attachment file, whether the send
+                        // succeeds or throws.
+                        using (mail)
+                        using (smtpserver)
+                        {
+                            smtpserver.Send(mail);
+                        }
                         return "1";
                     }
                     catch (Exception ex)
