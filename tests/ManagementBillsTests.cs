@@ -65,6 +65,9 @@ public class ManagementBillsTests
         Assert.False(page.Shows("bntEditSaveDialog"));
         Assert.True(page.Shows("txtGhiChuDialog"));
         Assert.Null(page.Value("txtMaHDDialog"));
+        await page.Post(new() { ["txtMaHDSearch"] = boarding }, "bntSearch");
+        await page.Post(target: "lkbtEditShow", ticks: ("GridChange", 0));
+        Assert.Equal(boarding, page.Value("txtMaHDDialog"));
 
         page = await Search(boarding);
         await page.Post(target: "lbtDeletes", ticks: ("GridChange", 0));

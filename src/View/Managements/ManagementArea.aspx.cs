@@ -319,7 +319,7 @@ namespace studenthostel.View.Managements
                     MessageBox.Show("[KTX] - Khu vực này không còn tồn tại trong CSDL");
                     return;
                 }
-                else if (!(rawData.Rows[0]["TenKhuVuc"].ToString().Equals(txtTenKhuVucDialog.Text)) && (new KhuVucBLL().SelectOnlyByTenKhuVuc(hoTen).Rows.Count > 0))
+                else if (!(rawData.Rows[0]["TenKhuVuc"].ToString().Equals(hoTen)) && (new KhuVucBLL().SelectOnlyByTenKhuVuc(hoTen).Rows.Count > 0))
                 {
                     MessageBox.Show("[KTX] - Tên khu vực đã tồn tại trong cơ sở dữ liệu");
                     return;

@@ -258,6 +258,15 @@ namespace studenthostel.View.Managements
                     dateNgayKetThucDialog.Enabled = false;
                     bntEditSaveDialog.Visible = false;
                 }
+                else
+                {
+                    // A paid invoice opened earlier left these disabled in view state.
+                    cbbTrangThaiHoaDonDialog.Enabled = true;
+                    txtMaHDDialog.Enabled = true;
+                    cbbCBQLDialog.Enabled = true;
+                    dateNgayBatDauDialog.Enabled = true;
+                    dateNgayKetThucDialog.Enabled = true;
+                }
                 dialogForm.HeaderText = "Cập nhập thông tin hóa đơn";
                 dialogForm.ShowOnPageLoad = true;
             }
@@ -326,8 +335,9 @@ namespace studenthostel.View.Managements
 
             if (valuePageSize.Equals("All"))
             {
-                // "All" uses the row count from the last bind in this request as the page size.
-                // OnSearch then rebinds with that size.
+                // "All" first searches in this request, so RowCount holds the number of results,
+                // and uses it as the page size. OnSearch then rebinds with that size.
+                OnSearch();
                 GridChange.SettingsPager.PageSize = RowCount;
             }
             else

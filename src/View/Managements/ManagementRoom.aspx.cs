@@ -102,7 +102,7 @@ namespace studenthostel.View.Managements
             }
             else
             {
-                cbbTenKhuVucSearch.Text = "-- Xin lựa chọn --";
+                cbbLoaiPhongDialog.Text = "-- Xin lựa chọn --";
             }
         }
 
@@ -115,9 +115,9 @@ namespace studenthostel.View.Managements
             string pageSize = ddlPageSize.SelectedValue;
             if (pageSize.Equals("All"))
             {
-                // "All" sets the page size to the row count of the last search. RowCount is an
-                // instance field and is not kept across postbacks, so on a fresh postback it is 0
-                // until OnSearch assigns it.
+                // "All" sets the page size to the row count of a search. RowCount is an instance
+                // field and is not kept across postbacks, so the search runs first in this request.
+                OnSearch();
                 GridChange.SettingsPager.PageSize = RowCount;
             }
             else
@@ -425,11 +425,9 @@ namespace studenthostel.View.Managements
                                     if (new NhatKyNoiTruDAL().Insert(idSV, idPhongInHostel, rightNow, lyDoVaoHostel, true, ""))
                                     {
                                         // For a room change, the student's earlier log entry is
-                                        // closed. That entry comes from dataTableNhatKy, read
-                                        // before the insert. If that table has no rows, Rows[0]
-                                        // throws and the outer catch shows the error after the new
-                                        // log row has been written.
-                                        if (sinhVienDataTable.Rows[0]["IdTrangThai"].ToString().Equals("1"))
+                                        // closed, if there is one. That entry comes from
+                                        // dataTableNhatKy, read before the insert.
+                                        if (sinhVienDataTable.Rows[0]["IdTrangThai"].ToString().Equals("1") && dataTableNhatKy != null && dataTableNhatKy.Rows.Count > 0)
                                         {
                                             DateTime updateDateTime = DateTime.Now;
                                             String updateReason = "[KTX] - Chuyển phòng";
@@ -440,14 +438,14 @@ namespace studenthostel.View.Managements
 
                                         DateTime dateTime = DateTime.Now;
                                         // The student record is moved to the new room only after
-                                        // the log insert has succeeded. The return value of this
-                                        // update is not checked.
-                                        new SINHVIENDAL().UpdateNoiTru(idSV, 1, 0, idPhongInHostel, dateTime);
+                                        // the log insert has succeeded, and a failed move is
+                                        // reported as such.
+                                        bool daChuyen = new SINHVIENDAL().UpdateNoiTru(idSV, 1, 0, idPhongInHostel, dateTime);
                                         grvListSinhVien.DataSource = new PHONGDAL().SelectListByIdPhong(idPhongInHostel);
                                         grvListSinhVien.DataBind();
                                         DataTable soLuongSinhVienTrongPhongHienTai = new SINHVIENBLL().SelectListByIdPhong(idPhongInHostel);
                                         lblSoSVNoiTruDialogSV.Text = soLuongSinhVienTrongPhongHienTai.Rows.Count + "";
-                                        MessageBox.Show("[KTX] - Đã thêm dữ liệu thành công");
+                                        MessageBox.Show(daChuyen ? "[KTX] - Đã thêm dữ liệu thành công" : "[KTX] - Không thêm dữ liệu được");
                                     }
                                     else
                                     {

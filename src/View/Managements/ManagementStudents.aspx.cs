@@ -285,7 +285,7 @@ namespace studenthostel.View.Managements
                 txtSDTGiaDinhDialog.Text = dt.Rows.Count > 0 ? dt.Rows[0]["SDTGiaDinh"].ToString() : "0";
 
                 int IdTrangThai = int.Parse(dt.Rows[0]["IdTrangThai"].ToString());
-                cbbLoaiSinhVienDialog.SelectedIndex = IdTrangThai;
+                cbbLoaiSinhVienDialog.Value = IdTrangThai;
                 if (IdTrangThai == 1)
                 {
                     DataTable dt3 = new NhatKyNoiTruBLL().SelectListByIdSV(int.Parse(dt.Rows[0]["IdSV"].ToString()));
@@ -371,6 +371,8 @@ namespace studenthostel.View.Managements
             string ddl = ddlPageSize.SelectedValue;
             if (ddl.Equals("All"))
             {
+                // RowCount is not kept across postbacks, so the search runs first in this request.
+                OnSearch();
                 GridChange.SettingsPager.PageSize = RowCount;
             }
             else
@@ -542,7 +544,7 @@ namespace studenthostel.View.Managements
                     int gioiTinhTemp = (gioiTinh == 1 ? 1 : 0);
                     bool check = !(new SINHVIENBLL().Insert(maSV, ngaySinh, hoTen, cmnd,
                         email, thanNhan, sdtGiaDinh, sdt, gioiTinhTemp != 0, tinh, queQuanChiTiet, "Việt Nam", danToc, tonGiao,
-                        MD5HashGenerator.GenerateKey("admin"), idLoaiSV, false, ghiChu, idLop, idPhong));
+                        MD5HashGenerator.GenerateKey(maSV), idLoaiSV, false, ghiChu, idLop, idPhong));
 
                     if (!check)
                     {
