@@ -44,6 +44,10 @@ public class ManagementBillsTests
         Assert.Equal(new[] { "Đã thêm hóa đơn thành công!" }, page.Alerts());
         await AddBill(page, metered, "Tiền điện", room, "Điện sinh hoạt", "1200", "1250");
         Assert.Equal(new[] { "Đã thêm hóa đơn thành công!" }, page.Alerts());
+        await page.Post(new() { ["txtMaHDSearch"] = boarding }, "bntSearch");
+        await page.Post(target: "lkbtEditShow", ticks: ("GridChange", 0));
+        await page.Post(new() { ["txtGhiChuDialog"] = "Tháng 12 sửa" }, "bntEditSaveDialog");
+        Assert.Equal(new[] { "Đã thêm hóa đơn thành công!" }, page.Alerts());
 
         page = await Search(boarding);
         Assert.Equal(new[] { boarding, "Tiền phòng nội trú", "Phòng 4 người", room, area, "Trần Thị Bình", "600000", "12/1/2026", "12/31/2026" },

@@ -186,8 +186,12 @@ namespace studenthostel.View.Managements
                 // When a related name is empty, the combobox shows the placeholder text instead of
                 // a blank.
                 cbbLoaiHoaDonDialog.Text = tblHoaDon.Rows[0]["TenLoaiHoaDon"].ToString().Equals("") ? "-- Xin lựa chọn --" : tblHoaDon.Rows[0]["TenLoaiHoaDon"].ToString();
+                // The price list and room lists may still be narrowed by an earlier add in this
+                // dialog, so they are filled again for this invoice's type and area first.
+                cbbLoaiHoaDonDialog_SelectedIndexChanged(sender, e);
                 cbbLoaiBieuGiaHoaDonDialog.Text = tblHoaDon.Rows[0]["TenBG"].ToString().Equals("") ? "-- Xin lựa chọn --" : tblHoaDon.Rows[0]["TenBG"].ToString();
                 cbbKhuVucDialog.Text = tblHoaDon.Rows[0]["TenKhuVuc"].ToString().Equals("") ? "-- Xin lựa chọn --" : tblHoaDon.Rows[0]["TenKhuVuc"].ToString();
+                cbbKhuVucDialog_SelectedIndexChanged(sender, e);
                 cbbPhongDialog.Text = tblHoaDon.Rows[0]["TenPhong"].ToString().Equals("") ? "-- Xin lựa chọn --" : tblHoaDon.Rows[0]["TenPhong"].ToString();
                 lblDonViDialog.Text = tblHoaDon.Rows[0]["SoTen"].ToString() + " (" + tblHoaDon.Rows[0]["DonVi"].ToString() + ")";
                 dateNgayBatDauDialog.Date = Common.ConvertToDate(tblHoaDon.Rows[0]["TgBatDau"].ToString());
