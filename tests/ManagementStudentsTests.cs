@@ -50,6 +50,11 @@ public class ManagementStudentsTests
         var page = await WebFormPage.Open(Path);
         await AddStudent(page, resident, "Đang nội trú", "Mường", area, room);
         await AddStudent(page, waiting, "Chờ xét duyệt", "Kinh");
+        await page.Post(new() { ["txtMaSVSearch"] = registered }, "bntSearch");
+        await page.Post(target: "lkbtEditShow", ticks: ("GridChange", 0));
+        await page.Post(new() { ["txtGhiChuDialog"] = "Đã gọi điện" }, "bntEditSaveDialog");
+        Assert.Equal(new[] { "[KTX] - Đã sửa dữ liệu thành công" }, page.Alerts());
+        await page.Post(new() { ["txtMaSVSearch"] = "" }, "bntSearch");
 
         await page.Post(new() { ["cbbDanTocSearch"] = page.Option("cbbDanTocSearch", "Mường") }, "bntSearch");
         var row = Assert.Single(page.Grid("GridChange"));

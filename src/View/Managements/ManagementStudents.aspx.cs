@@ -302,16 +302,20 @@ namespace studenthostel.View.Managements
 
                 str = dt.Rows[0]["IdPhong"].ToString();
                 int idPhong = !(str.Equals("") || str.Equals("Null")) ? int.Parse(str) : 0;
-                cbbPhongDialog.Value = idPhong;
 
                 str = dt.Rows[0]["IdKhuVuc"].ToString();
                 int idKhuVuc = !(str.Equals("") || str.Equals("Null")) ? int.Parse(str) : 0;
                 cbbKhuVucDialog.Value = idKhuVuc;
+                // The room and class lists may still be narrowed by an earlier add in this dialog,
+                // so they are filled again for this student's area and faculty first.
+                cbbKhuVucDialog_SelectedIndexChanged(sender, e);
+                cbbPhongDialog.Value = idPhong;
 
                 cbbDanTocDialog.Text = !dt.Rows[0]["DanToc"].ToString().Equals("") ? dt.Rows[0]["DanToc"].ToString() : "-- Xin lựa chọn --";
                 cbbTonGiaoDialog.Text = !dt.Rows[0]["TonGiao"].ToString().Equals("") ? dt.Rows[0]["TonGiao"].ToString() : "-- Xin lựa chọn --";
-                cbbLopDialog.Text = !dt.Rows[0]["TenLop"].ToString().Equals("") ? dt.Rows[0]["TenLop"].ToString() : "-- Xin lựa chọn --";
                 cbbKhoaDialog.Text = !dt.Rows[0]["TenKhoa"].ToString().Equals("") ? dt.Rows[0]["TenKhoa"].ToString() : "-- Xin lựa chọn --";
+                cbbKhoaDialog_SelectedIndexChanged(sender, e);
+                cbbLopDialog.Text = !dt.Rows[0]["TenLop"].ToString().Equals("") ? dt.Rows[0]["TenLop"].ToString() : "-- Xin lựa chọn --";
 
                 txtQueQuanChiTietDialog.Text = dt.Rows.Count > 0 ? dt.Rows[0]["QueQuanChiTiet"].ToString() : "";
                 cbbTinhDialog.Text = !dt.Rows[0]["Tinh"].ToString().Equals("") ? dt.Rows[0]["Tinh"].ToString() : "-- Xin lựa chọn --";
