@@ -58,8 +58,8 @@ namespace StudentHostel.BusinessLogicLayer
          /// </summary>
          internal DataTable Login(string email, string password)
          {
-             CanBoDAL sEMPLOYEEDAL = new CanBoDAL();
-             return sEMPLOYEEDAL.Login(email, password);
+             CanBoDAL sCanBoDAL = new CanBoDAL();
+             return sCanBoDAL.Login(email, password);
          }
 
          /// <summary>

@@ -20,42 +20,42 @@ namespace StudentHostel.BusinessLogicLayer
         }
         public DataTable SelectAll()
         {
-            PHONGDAL a = new PHONGDAL();
-            return a.SelectAll();
+            PHONGDAL phongDAL = new PHONGDAL();
+            return phongDAL.SelectAll();
         }
         public DataTable SelectInfo()
         {
-            PHONGDAL a = new PHONGDAL();
-            return a.SelectInfo();
+            PHONGDAL phongDAL = new PHONGDAL();
+            return phongDAL.SelectInfo();
         }
         /// <summary>
         /// Hands all five filters to PHONGDAL.SelectInfoWhere in the same order; how an empty name
         /// or a zero id is treated is decided there, not here.
         /// </summary>
-        public DataTable SelectInfoWhere(string tenPhong, string soLuongToiDa, int idKhuVuc, int loaiPhong, int kieuPhong)
+        public DataTable SelectInfoWhere(string tenPhong, string soLuongToiDa, int idKhuVuc, int idBGHD, int kieuPhong)
         {
-            PHONGDAL a = new PHONGDAL();
-            return a.SelectInfoWhere(tenPhong, soLuongToiDa, idKhuVuc, loaiPhong, kieuPhong);
+            PHONGDAL phongDAL = new PHONGDAL();
+            return phongDAL.SelectInfoWhere(tenPhong, soLuongToiDa, idKhuVuc, idBGHD, kieuPhong);
         }
         public DataTable SelectListByIdKhuVuc(int wIdKhuVuc)
         {
-            PHONGDAL a = new PHONGDAL();
-            return a.SelectListByIdKhuVuc(wIdKhuVuc);
+            PHONGDAL phongDAL = new PHONGDAL();
+            return phongDAL.SelectListByIdKhuVuc(wIdKhuVuc);
         }
         public DataTable SelectListByIdBGHD(int wIdBGHD)
         {
-            PHONGDAL a = new PHONGDAL();
-            return a.SelectListByIdBGHD(wIdBGHD);
+            PHONGDAL phongDAL = new PHONGDAL();
+            return phongDAL.SelectListByIdBGHD(wIdBGHD);
         }
         public DataTable SelectOnlyByIdPhong(int wIdPhong)
         {
-            PHONGDAL a = new PHONGDAL();
-            return a.SelectOnlyByIdPhong(wIdPhong);
+            PHONGDAL phongDAL = new PHONGDAL();
+            return phongDAL.SelectOnlyByIdPhong(wIdPhong);
         }
         public DataTable SelectOnlyByTenPhong(string wTenPhong)
         {
-            PHONGDAL a = new PHONGDAL();
-            return a.SelectOnlyByTenPhong(wTenPhong);
+            PHONGDAL phongDAL = new PHONGDAL();
+            return phongDAL.SelectOnlyByTenPhong(wTenPhong);
         }
         /// <summary>
         /// wIdPhong, the last argument, picks the row; the six values before it are passed in the
@@ -63,28 +63,28 @@ namespace StudentHostel.BusinessLogicLayer
         /// </summary>
         public bool UpdateOnlyByIdPhong(string TenPhong, int IdKhuVuc, int SoLuongToiDa, int IdBGHD, int kieuPhong, bool IsDelete, int wIdPhong)
         {
-            PHONGDAL a = new PHONGDAL();
-            return a.UpdateOnlyByIdPhong(TenPhong, IdKhuVuc, SoLuongToiDa, IdBGHD, kieuPhong, IsDelete, wIdPhong);
+            PHONGDAL phongDAL = new PHONGDAL();
+            return phongDAL.UpdateOnlyByIdPhong(TenPhong, IdKhuVuc, SoLuongToiDa, IdBGHD, kieuPhong, IsDelete, wIdPhong);
         }
         public DataTable SelectOnlyByIdPhongAndTenPhong(int wIdPhong, string wTenPhong)
         {
-            PHONGDAL a = new PHONGDAL();
-            return a.SelectOnlyByIdPhongAndTenPhong(wIdPhong, wTenPhong);
+            PHONGDAL phongDAL = new PHONGDAL();
+            return phongDAL.SelectOnlyByIdPhongAndTenPhong(wIdPhong, wTenPhong);
         }
         public bool DeleteOnlyByIdPhong(int wIdPhong)
         {
-            PHONGDAL a = new PHONGDAL();
-            return a.DeleteOnlyByIdPhong(wIdPhong);
+            PHONGDAL phongDAL = new PHONGDAL();
+            return phongDAL.DeleteOnlyByIdPhong(wIdPhong);
         }
         public bool DeleteListByIdKhuVuc(int wIdKhuVuc)
         {
-            PHONGDAL a = new PHONGDAL();
-            return a.DeleteListByIdKhuVuc(wIdKhuVuc);
+            PHONGDAL phongDAL = new PHONGDAL();
+            return phongDAL.DeleteListByIdKhuVuc(wIdKhuVuc);
         }
         public bool DeleteListByIdBGHD(int wIdBGHD)
         {
-            PHONGDAL a = new PHONGDAL();
-            return a.DeleteListByIdBGHD(wIdBGHD);
+            PHONGDAL phongDAL = new PHONGDAL();
+            return phongDAL.DeleteListByIdBGHD(wIdBGHD);
         }
         /// <summary>
         /// The fifth value here is IdTrangThai, where UpdateOnlyByIdPhong has kieuPhong in that
@@ -92,8 +92,8 @@ namespace StudentHostel.BusinessLogicLayer
         /// </summary>
         public bool Insert(string TenPhong, int IdKhuVuc, int SoLuongToiDa, int IdBGHD, int IdTrangThai, bool IsDelete)
         {
-            PHONGDAL a = new PHONGDAL();
-            return a.Insert(TenPhong, IdKhuVuc, SoLuongToiDa, IdBGHD, IdTrangThai, IsDelete);
+            PHONGDAL phongDAL = new PHONGDAL();
+            return phongDAL.Insert(TenPhong, IdKhuVuc, SoLuongToiDa, IdBGHD, IdTrangThai, IsDelete);
         }
         /// <summary>
         /// currentPage and size go through unchecked, so a zero or negative page reaches the DAL as
@@ -101,13 +101,13 @@ namespace StudentHostel.BusinessLogicLayer
         /// </summary>
         public DataTable PagesAll(int currentPage, int size)
         {
-            PHONGDAL a = new PHONGDAL();
-            return a.PagesAll(currentPage, size);
+            PHONGDAL phongDAL = new PHONGDAL();
+            return phongDAL.PagesAll(currentPage, size);
         }
         public DataTable PagesListByIdKhuVuc(int wIdKhuVuc, int currentPage, int size)
         {
-            PHONGDAL a = new PHONGDAL();
-            return a.PagesListByIdKhuVuc(wIdKhuVuc, currentPage, size);
+            PHONGDAL phongDAL = new PHONGDAL();
+            return phongDAL.PagesListByIdKhuVuc(wIdKhuVuc, currentPage, size);
         }
     }
 }

@@ -17,28 +17,28 @@ namespace StudentHostel.BusinessLogicLayer
         }
         public DataTable SelectAll()
         {
-            SINHVIENDAL a = new SINHVIENDAL();
-            return a.SelectAll();
+            SINHVIENDAL sinhVienDAL = new SINHVIENDAL();
+            return sinhVienDAL.SelectAll();
         }
         public DataTable SelectInfo()
         {
-            SINHVIENDAL a = new SINHVIENDAL();
-            return a.SelectInfo();
+            SINHVIENDAL sinhVienDAL = new SINHVIENDAL();
+            return sinhVienDAL.SelectInfo();
         }
         public DataTable SelectListByIdTrangThai(int wIdTrangThai)
         {
-            SINHVIENDAL a = new SINHVIENDAL();
-            return a.SelectListByIdTrangThai(wIdTrangThai);
+            SINHVIENDAL sinhVienDAL = new SINHVIENDAL();
+            return sinhVienDAL.SelectListByIdTrangThai(wIdTrangThai);
         }
         public DataTable SelectOnlyByIdSV(int wIdSV)
         {
-            SINHVIENDAL a = new SINHVIENDAL();
-            return a.SelectOnlyByIdSV(wIdSV);
+            SINHVIENDAL sinhVienDAL = new SINHVIENDAL();
+            return sinhVienDAL.SelectOnlyByIdSV(wIdSV);
         }
         public DataTable SelectOnlyByMaSV(string wMaSV)
         {
-            SINHVIENDAL a = new SINHVIENDAL();
-            return a.SelectOnlyByMaSV(wMaSV);
+            SINHVIENDAL sinhVienDAL = new SINHVIENDAL();
+            return sinhVienDAL.SelectOnlyByMaSV(wMaSV);
         }
         /// <summary>
         /// Calls SelectOnlyByMaSVs, a separate DAL method from SelectOnlyByMaSV; the single string
@@ -46,8 +46,8 @@ namespace StudentHostel.BusinessLogicLayer
         /// </summary>
         public DataTable SelectOnlyByMaSVs(string maSV)
         {
-            SINHVIENDAL a = new SINHVIENDAL();
-            return a.SelectOnlyByMaSVs(maSV);
+            SINHVIENDAL sinhVienDAL = new SINHVIENDAL();
+            return sinhVienDAL.SelectOnlyByMaSVs(maSV);
         }
         /// <summary>
         /// wIdSV picks the row; every other value, including idPhong which comes after it, is
@@ -55,18 +55,18 @@ namespace StudentHostel.BusinessLogicLayer
         /// </summary>
         public bool UpdateOnlyByIdSV(string MaSV, DateTime NgaySinh, string HoTen, string CMND, string Email, string ThanNhan, string SDTGiaDinh, string SDT, bool GioiTinh, string Tinh, string QueQuanChiTiet, string QuocTich, string DanToc, string TonGiao, int IdTrangThai, bool IsDelete, string GhiChu, int IdLop, int wIdSV, int idPhong)
         {
-            SINHVIENDAL a = new SINHVIENDAL();
-            return a.UpdateOnlyByIdSV(MaSV, NgaySinh, HoTen, CMND, Email, ThanNhan, SDTGiaDinh, SDT, GioiTinh, Tinh, QueQuanChiTiet, QuocTich, DanToc, TonGiao, IdTrangThai, IsDelete, GhiChu, IdLop, wIdSV, idPhong);
+            SINHVIENDAL sinhVienDAL = new SINHVIENDAL();
+            return sinhVienDAL.UpdateOnlyByIdSV(MaSV, NgaySinh, HoTen, CMND, Email, ThanNhan, SDTGiaDinh, SDT, GioiTinh, Tinh, QueQuanChiTiet, QuocTich, DanToc, TonGiao, IdTrangThai, IsDelete, GhiChu, IdLop, wIdSV, idPhong);
         }
         public bool DeleteOnlyByIdSV(int wIdSV)
         {
-            SINHVIENDAL a = new SINHVIENDAL();
-            return a.DeleteOnlyByIdSV(wIdSV);
+            SINHVIENDAL sinhVienDAL = new SINHVIENDAL();
+            return sinhVienDAL.DeleteOnlyByIdSV(wIdSV);
         }
         public bool DeleteListByIdTrangThai(int wIdTrangThai)
         {
-            SINHVIENDAL a = new SINHVIENDAL();
-            return a.DeleteListByIdTrangThai(wIdTrangThai);
+            SINHVIENDAL sinhVienDAL = new SINHVIENDAL();
+            return sinhVienDAL.DeleteListByIdTrangThai(wIdTrangThai);
         }
         /// <summary>
         /// The only method here that carries MatKhau; apart from that value and the absence of
@@ -74,18 +74,18 @@ namespace StudentHostel.BusinessLogicLayer
         /// </summary>
         public bool Insert(string MaSV, DateTime NgaySinh, string HoTen, string CMND, string Email, string ThanNhan, string SDTGiaDinh, string SDT, bool GioiTinh, string Tinh, string QueQuanChiTiet, string QuocTich, string DanToc, string TonGiao, string MatKhau, int IdTrangThai, bool IsDelete, string GhiChu, int IdLop, int IdPhong)
         {
-            SINHVIENDAL a = new SINHVIENDAL();
-            return a.Insert(MaSV, NgaySinh, HoTen, CMND, Email, ThanNhan, SDTGiaDinh, SDT, GioiTinh, Tinh, QueQuanChiTiet, QuocTich, DanToc, TonGiao, MatKhau, IdTrangThai, IsDelete, GhiChu, IdLop, IdPhong);
+            SINHVIENDAL sinhVienDAL = new SINHVIENDAL();
+            return sinhVienDAL.Insert(MaSV, NgaySinh, HoTen, CMND, Email, ThanNhan, SDTGiaDinh, SDT, GioiTinh, Tinh, QueQuanChiTiet, QuocTich, DanToc, TonGiao, MatKhau, IdTrangThai, IsDelete, GhiChu, IdLop, IdPhong);
         }
         public DataTable PagesAll(int currentPage, int size)
         {
-            SINHVIENDAL a = new SINHVIENDAL();
-            return a.PagesAll(currentPage, size);
+            SINHVIENDAL sinhVienDAL = new SINHVIENDAL();
+            return sinhVienDAL.PagesAll(currentPage, size);
         }
         public DataTable PagesListByIdTrangThai(int wIdTrangThai, int currentPage, int size)
         {
-            SINHVIENDAL a = new SINHVIENDAL();
-            return a.PagesListByIdTrangThai(wIdTrangThai, currentPage, size);
+            SINHVIENDAL sinhVienDAL = new SINHVIENDAL();
+            return sinhVienDAL.PagesListByIdTrangThai(wIdTrangThai, currentPage, size);
         }
         /// <summary>
         /// Takes MaSV, CMND, Email and SDT in the order the pages pass them, sends them together to
@@ -93,8 +93,8 @@ namespace StudentHostel.BusinessLogicLayer
         /// </summary>
         public DataTable SelectByValidate(string MaSV, string CMND, string Email, string SDT)
         {
-            SINHVIENDAL a = new SINHVIENDAL();
-            return a.SelectByValidate(CMND, MaSV, Email, SDT);
+            SINHVIENDAL sinhVienDAL = new SINHVIENDAL();
+            return sinhVienDAL.SelectByValidate(CMND, MaSV, Email, SDT);
         }
         /// <summary>
         /// Passes all sixteen filters through. GioiTinh is an int here, while Insert and
@@ -104,8 +104,8 @@ namespace StudentHostel.BusinessLogicLayer
         public DataTable OnSearch(string MaSV, string HoTen, string CMND, string Email, string SDT, int GioiTinh, string Tinh, string QuocTich, string DanToc, string TonGiao,
             string NgayVaoKTX, int IdTrangThai, int idPhong, int idKhuVuc, int IdLop, int IdKhoa)
         {
-            SINHVIENDAL a = new SINHVIENDAL();
-            return a.OnSearch(MaSV, HoTen, CMND, Email, SDT, GioiTinh, Tinh, QuocTich, DanToc, TonGiao, NgayVaoKTX, IdTrangThai, idPhong, idKhuVuc, IdLop, IdKhoa);
+            SINHVIENDAL sinhVienDAL = new SINHVIENDAL();
+            return sinhVienDAL.OnSearch(MaSV, HoTen, CMND, Email, SDT, GioiTinh, Tinh, QuocTich, DanToc, TonGiao, NgayVaoKTX, IdTrangThai, idPhong, idKhuVuc, IdLop, IdKhoa);
         }
 
         /// <summary>
@@ -114,14 +114,14 @@ namespace StudentHostel.BusinessLogicLayer
         /// </summary>
         internal DataTable SelectListByIdPhong(int idPhong)
         {
-            SINHVIENDAL a = new SINHVIENDAL();
-            return a.SelectListByIdPhong(idPhong);
+            SINHVIENDAL sinhVienDAL = new SINHVIENDAL();
+            return sinhVienDAL.SelectListByIdPhong(idPhong);
         }
 
         public DataTable SelectListNotPhong(int idPhong, int kieuPhong)
         {
-            SINHVIENDAL a = new SINHVIENDAL();
-            return a.SelectListNotPhong(idPhong, kieuPhong);
+            SINHVIENDAL sinhVienDAL = new SINHVIENDAL();
+            return sinhVienDAL.SelectListNotPhong(idPhong, kieuPhong);
         }
     }
 }

@@ -14,36 +14,36 @@ namespace StudentHostel.BusinessLogicLayer
         }
         public DataTable SelectAll()
         {
-            TinhDAL a = new TinhDAL();
-            return a.SelectAll();
+            TinhDAL tinhDAL = new TinhDAL();
+            return tinhDAL.SelectAll();
         }
         public DataTable SelectOnlyByIdTinh(int wIdTinh)
         {
-            TinhDAL a = new TinhDAL();
-            return a.SelectOnlyByIdTinh(wIdTinh);
+            TinhDAL tinhDAL = new TinhDAL();
+            return tinhDAL.SelectOnlyByIdTinh(wIdTinh);
         }
         /// <summary>
         /// TenTinh is the new value and wIdTinh selects which row receives it.
         /// </summary>
         public bool UpdateOnlyByIdTinh(string TenTinh, int wIdTinh)
         {
-            TinhDAL a = new TinhDAL();
-            return a.UpdateOnlyByIdTinh(TenTinh, wIdTinh);
+            TinhDAL tinhDAL = new TinhDAL();
+            return tinhDAL.UpdateOnlyByIdTinh(TenTinh, wIdTinh);
         }
         public bool DeleteOnlyByIdTinh(int wIdTinh)
         {
-            TinhDAL a = new TinhDAL();
-            return a.DeleteOnlyByIdTinh(wIdTinh);
+            TinhDAL tinhDAL = new TinhDAL();
+            return tinhDAL.DeleteOnlyByIdTinh(wIdTinh);
         }
         public bool Insert(string TenTinh)
         {
-            TinhDAL a = new TinhDAL();
-            return a.Insert(TenTinh);
+            TinhDAL tinhDAL = new TinhDAL();
+            return tinhDAL.Insert(TenTinh);
         }
         public DataTable PagesAll(int currentPage, int size)
         {
-            TinhDAL a = new TinhDAL();
-            return a.PagesAll(currentPage, size);
+            TinhDAL tinhDAL = new TinhDAL();
+            return tinhDAL.PagesAll(currentPage, size);
         }
     }
 }

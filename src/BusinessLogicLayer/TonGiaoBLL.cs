@@ -14,13 +14,13 @@ namespace StudentHostel.BusinessLogicLayer
         }
         public DataTable SelectAll()
         {
-            TonGiaoDAL a = new TonGiaoDAL();
-            return a.SelectAll();
+            TonGiaoDAL tonGiaoDAL = new TonGiaoDAL();
+            return tonGiaoDAL.SelectAll();
         }
         public DataTable SelectOnlyByIdTonGiao(int wIdTonGiao)
         {
-            TonGiaoDAL a = new TonGiaoDAL();
-            return a.SelectOnlyByIdTonGiao(wIdTonGiao);
+            TonGiaoDAL tonGiaoDAL = new TonGiaoDAL();
+            return tonGiaoDAL.SelectOnlyByIdTonGiao(wIdTonGiao);
         }
         /// <summary>
         /// Both IdTonGiao and wIdTonGiao are forwarded, with TenTonGiao between them, so callers
@@ -28,26 +28,26 @@ namespace StudentHostel.BusinessLogicLayer
         /// </summary>
         public bool UpdateOnlyByIdTonGiao(int IdTonGiao, string TenTonGiao, int wIdTonGiao)
         {
-            TonGiaoDAL a = new TonGiaoDAL();
-            return a.UpdateOnlyByIdTonGiao(IdTonGiao, TenTonGiao, wIdTonGiao);
+            TonGiaoDAL tonGiaoDAL = new TonGiaoDAL();
+            return tonGiaoDAL.UpdateOnlyByIdTonGiao(IdTonGiao, TenTonGiao, wIdTonGiao);
         }
         public bool DeleteOnlyByIdTonGiao(int wIdTonGiao)
         {
-            TonGiaoDAL a = new TonGiaoDAL();
-            return a.DeleteOnlyByIdTonGiao(wIdTonGiao);
+            TonGiaoDAL tonGiaoDAL = new TonGiaoDAL();
+            return tonGiaoDAL.DeleteOnlyByIdTonGiao(wIdTonGiao);
         }
         /// <summary>
         /// IdTonGiao comes from the caller; nothing here generates it.
         /// </summary>
         public bool Insert(int IdTonGiao, string TenTonGiao)
         {
-            TonGiaoDAL a = new TonGiaoDAL();
-            return a.Insert(IdTonGiao, TenTonGiao);
+            TonGiaoDAL tonGiaoDAL = new TonGiaoDAL();
+            return tonGiaoDAL.Insert(IdTonGiao, TenTonGiao);
         }
         public DataTable PagesAll(int currentPage, int size)
         {
-            TonGiaoDAL a = new TonGiaoDAL();
-            return a.PagesAll(currentPage, size);
+            TonGiaoDAL tonGiaoDAL = new TonGiaoDAL();
+            return tonGiaoDAL.PagesAll(currentPage, size);
         }
     }
 }

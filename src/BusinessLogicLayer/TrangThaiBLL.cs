@@ -14,8 +14,8 @@ namespace StudentHostel.BusinessLogicLayer
         }
         public DataTable SelectAll()
         {
-            TrangThaiDAL a = new TrangThaiDAL();
-            return a.SelectAll();
+            TrangThaiDAL trangThaiDAL = new TrangThaiDAL();
+            return trangThaiDAL.SelectAll();
         }
         /// <summary>
         /// Passes LoaiTrangThai straight to TrangThaiDAL.SelectListByLoaiTrangThai; which values it
@@ -23,13 +23,13 @@ namespace StudentHostel.BusinessLogicLayer
         /// </summary>
         public DataTable SelectListByLoaiTrangThai(int LoaiTrangThai)
         {
-            TrangThaiDAL a = new TrangThaiDAL();
-            return a.SelectListByLoaiTrangThai(LoaiTrangThai);
+            TrangThaiDAL trangThaiDAL = new TrangThaiDAL();
+            return trangThaiDAL.SelectListByLoaiTrangThai(LoaiTrangThai);
         }
         public DataTable SelectOnlyByIdTrangThai(int wIdTrangThai)
         {
-            TrangThaiDAL a = new TrangThaiDAL();
-            return a.SelectOnlyByIdTrangThai(wIdTrangThai);
+            TrangThaiDAL trangThaiDAL = new TrangThaiDAL();
+            return trangThaiDAL.SelectOnlyByIdTrangThai(wIdTrangThai);
         }
         /// <summary>
         /// IdTrangThai, TenTrangThai and LoaiTrangThai are forwarded with wIdTrangThai last, so
@@ -37,13 +37,13 @@ namespace StudentHostel.BusinessLogicLayer
         /// </summary>
         public bool UpdateOnlyByIdTrangThai(int IdTrangThai, string TenTrangThai, int LoaiTrangThai, int wIdTrangThai)
         {
-            TrangThaiDAL a = new TrangThaiDAL();
-            return a.UpdateOnlyByIdTrangThai(IdTrangThai, TenTrangThai, LoaiTrangThai, wIdTrangThai);
+            TrangThaiDAL trangThaiDAL = new TrangThaiDAL();
+            return trangThaiDAL.UpdateOnlyByIdTrangThai(IdTrangThai, TenTrangThai, LoaiTrangThai, wIdTrangThai);
         }
         public bool DeleteOnlyByIdTrangThai(int wIdTrangThai)
         {
-            TrangThaiDAL a = new TrangThaiDAL();
-            return a.DeleteOnlyByIdTrangThai(wIdTrangThai);
+            TrangThaiDAL trangThaiDAL = new TrangThaiDAL();
+            return trangThaiDAL.DeleteOnlyByIdTrangThai(wIdTrangThai);
         }
         /// <summary>
         /// IdTrangThai comes from the caller, as in TonGiaoBLL.Insert, rather than being created
@@ -51,13 +51,13 @@ namespace StudentHostel.BusinessLogicLayer
         /// </summary>
         public bool Insert(int IdTrangThai, string TenTrangThai, int LoaiTrangThai)
         {
-            TrangThaiDAL a = new TrangThaiDAL();
-            return a.Insert(IdTrangThai, TenTrangThai, LoaiTrangThai);
+            TrangThaiDAL trangThaiDAL = new TrangThaiDAL();
+            return trangThaiDAL.Insert(IdTrangThai, TenTrangThai, LoaiTrangThai);
         }
         public DataTable PagesAll(int currentPage, int size)
         {
-            TrangThaiDAL a = new TrangThaiDAL();
-            return a.PagesAll(currentPage, size);
+            TrangThaiDAL trangThaiDAL = new TrangThaiDAL();
+            return trangThaiDAL.PagesAll(currentPage, size);
         }
     }
 }

@@ -43,7 +43,7 @@ namespace StudentHostel.DataAccessLayer
         /// non-empty string, an id above 0, or a kieuPhong of -1 or more. With all filters unset,
         /// every non-deleted room is returned.
         /// </summary>
-        public DataTable SelectInfoWhere(string tenPhong, string soLuongToiDa, int idKhuVuc, int loaiPhong, int kieuPhong)
+        public DataTable SelectInfoWhere(string tenPhong, string soLuongToiDa, int idKhuVuc, int idBGHD, int kieuPhong)
         {
             forever.Dorsanor.CshapDataProvider.SqlServerDataProvider dataAccess = new forever.Dorsanor.CshapDataProvider.SqlServerDataProvider();
             StringBuilder strSql = new StringBuilder();
@@ -76,11 +76,9 @@ namespace StudentHostel.DataAccessLayer
             {
                 strSql.AppendFormat("AND k.[IdKhuVuc] = {0}", idKhuVuc);
             }
-            // Despite its name, loaiPhong is compared with the price-table id, not with the
-            // LoaiPhong column.
-            if (loaiPhong > 0)
+            if (idBGHD > 0)
             {
-                strSql.AppendFormat("AND bghd.[IdBGHD] = {0}", loaiPhong);
+                strSql.AppendFormat("AND bghd.[IdBGHD] = {0}", idBGHD);
             }
             // Here -1 means no filter. 0 is a real value and does filter, unlike the id filters
             // above.
@@ -94,11 +92,9 @@ namespace StudentHostel.DataAccessLayer
             strSql.Append(" GROUP BY  p.[IdPhong] ,p.[TenPhong] ,p.[IdKhuVuc] ,[LoaiPhong], p.[SoLuongToiDa] ,p.IdBGHD  ,p.[IsDelete],k.TenKhuVuc,bghd.TenBG");
 
             
-            DataTable source = new DataTable();
             // The name and capacity values go in as parameters. The numeric filters are already
             // part of the text.
-            source = dataAccess.GetRecordSet(strSql.ToString(), parameters.ToArray(), System.Data.CommandType.Text);
-            return source;
+            return dataAccess.GetRecordSet(strSql.ToString(), parameters.ToArray(), System.Data.CommandType.Text);
 
         }
         public DataTable SelectListByIdKhuVuc(int wIdKhuVuc)

@@ -13,9 +13,9 @@ namespace StudentHostel.DataAccessLayer
 
         public DataTable SelectAll()
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_Tinh_SelectAll";
-            return sql.GetRecordSet(storeName, CommandType.StoredProcedure);
+            return dbprovider.GetRecordSet(storeName, CommandType.StoredProcedure);
         }
         
         /// <summary>
@@ -24,9 +24,9 @@ namespace StudentHostel.DataAccessLayer
         /// </summary>
         public DataTable SelectOnlyByIdTinh(int wIdTinh)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_Tinh_SelectOnlyByIdTinh"; 
-            return sql.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@wIdTinh", wIdTinh) }, CommandType.StoredProcedure); 
+            return dbprovider.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@wIdTinh", wIdTinh) }, CommandType.StoredProcedure); 
         }
 
         /// <summary>
@@ -35,9 +35,9 @@ namespace StudentHostel.DataAccessLayer
         /// </summary>
         public bool UpdateOnlyByIdTinh(string TenTinh, int wIdTinh)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_Tinh_UpdateOnlyByIdTinh";
-            return sql.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@TenTinh", TenTinh),new SqlServerDataProvider.DatabaseParamCls("@wIdTinh", wIdTinh) }, CommandType.StoredProcedure);
+            return dbprovider.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@TenTinh", TenTinh),new SqlServerDataProvider.DatabaseParamCls("@wIdTinh", wIdTinh) }, CommandType.StoredProcedure);
         }
 
         /// <summary>
@@ -46,9 +46,9 @@ namespace StudentHostel.DataAccessLayer
         /// </summary>
         public bool DeleteOnlyByIdTinh(int wIdTinh)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_Tinh_DeleteOnlyByIdTinh";
-            return sql.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@wIdTinh", wIdTinh) }, CommandType.StoredProcedure);
+            return dbprovider.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@wIdTinh", wIdTinh) }, CommandType.StoredProcedure);
         }
 
         /// <summary>
@@ -56,9 +56,9 @@ namespace StudentHostel.DataAccessLayer
         /// </summary>
         public bool Insert(string TenTinh)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_Tinh_Insert";
-            return sql.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@TenTinh", TenTinh) }, CommandType.StoredProcedure);
+            return dbprovider.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@TenTinh", TenTinh) }, CommandType.StoredProcedure);
         }
 
         /// <summary>
@@ -67,9 +67,9 @@ namespace StudentHostel.DataAccessLayer
         /// </summary>
         public DataTable PagesAll(int currentPage, int size)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_Tinh_PagesAll";
-            return sql.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@currentPage", currentPage), new SqlServerDataProvider.DatabaseParamCls("@size", size) }, CommandType.StoredProcedure);
+            return dbprovider.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@currentPage", currentPage), new SqlServerDataProvider.DatabaseParamCls("@size", size) }, CommandType.StoredProcedure);
         }
     }
 }

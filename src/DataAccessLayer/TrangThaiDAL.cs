@@ -12,9 +12,9 @@ namespace StudentHostel.DataAccessLayer
 
         public DataTable SelectAll()
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_TrangThai_SelectAll";
-            return sql.GetRecordSet(storeName, CommandType.StoredProcedure);
+            return dbprovider.GetRecordSet(storeName, CommandType.StoredProcedure);
         }
         
         /// <summary>
@@ -22,9 +22,9 @@ namespace StudentHostel.DataAccessLayer
         /// </summary>
         public DataTable SelectOnlyByIdTrangThai(int wIdTrangThai)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_TrangThai_SelectOnlyByIdTrangThai"; 
-            return sql.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@wIdTrangThai", wIdTrangThai) }, CommandType.StoredProcedure); 
+            return dbprovider.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@wIdTrangThai", wIdTrangThai) }, CommandType.StoredProcedure); 
         }
 
         /// <summary>
@@ -33,9 +33,9 @@ namespace StudentHostel.DataAccessLayer
         /// </summary>
         public DataTable SelectListByLoaiTrangThai(int LoaiTrangThai)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_TrangThai_SelectListByLoaiTrangThai";
-            return sql.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@LoaiTrangThai", LoaiTrangThai) }, CommandType.StoredProcedure);
+            return dbprovider.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@LoaiTrangThai", LoaiTrangThai) }, CommandType.StoredProcedure);
         }
 
         /// <summary>
@@ -43,9 +43,9 @@ namespace StudentHostel.DataAccessLayer
         /// </summary>
         public DataTable SelectOnlyByIdKhuVucAndTenKhuVuc(int wIdKhuVuc, string wTenKhuVuc)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_KhuVuc_SelectOnlyByIdKhuVucAndTenKhuVuc"; 
-            return sql.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@wIdKhuVuc", wIdKhuVuc), new SqlServerDataProvider.DatabaseParamCls("@wTenKhuVuc", wTenKhuVuc) }, CommandType.StoredProcedure);
+            return dbprovider.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@wIdKhuVuc", wIdKhuVuc), new SqlServerDataProvider.DatabaseParamCls("@wTenKhuVuc", wTenKhuVuc) }, CommandType.StoredProcedure);
         }
 
         /// <summary>
@@ -54,9 +54,9 @@ namespace StudentHostel.DataAccessLayer
         /// </summary>
         public bool UpdateOnlyByIdTrangThai(int IdTrangThai, string TenTrangThai, int LoaiTrangThai, int wIdTrangThai)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_TrangThai_UpdateOnlyByIdTrangThai";
-            return sql.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@IdTrangThai", IdTrangThai), new SqlServerDataProvider.DatabaseParamCls("@TenTrangThai", TenTrangThai), new SqlServerDataProvider.DatabaseParamCls("@LoaiTrangThai", LoaiTrangThai),new SqlServerDataProvider.DatabaseParamCls("@wIdTrangThai", wIdTrangThai) }, CommandType.StoredProcedure);
+            return dbprovider.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@IdTrangThai", IdTrangThai), new SqlServerDataProvider.DatabaseParamCls("@TenTrangThai", TenTrangThai), new SqlServerDataProvider.DatabaseParamCls("@LoaiTrangThai", LoaiTrangThai),new SqlServerDataProvider.DatabaseParamCls("@wIdTrangThai", wIdTrangThai) }, CommandType.StoredProcedure);
         }
 
         /// <summary>
@@ -64,9 +64,9 @@ namespace StudentHostel.DataAccessLayer
         /// </summary>
         public bool DeleteOnlyByIdTrangThai(int wIdTrangThai)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_TrangThai_DeleteOnlyByIdTrangThai";
-            return sql.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@wIdTrangThai", wIdTrangThai) }, CommandType.StoredProcedure);
+            return dbprovider.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@wIdTrangThai", wIdTrangThai) }, CommandType.StoredProcedure);
         }
 
         /// <summary>
@@ -75,9 +75,9 @@ namespace StudentHostel.DataAccessLayer
         /// </summary>
         public bool Insert(int IdTrangThai, string TenTrangThai, int LoaiTrangThai)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_TrangThai_Insert";
-            return sql.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@IdTrangThai", IdTrangThai), new SqlServerDataProvider.DatabaseParamCls("@TenTrangThai", TenTrangThai), new SqlServerDataProvider.DatabaseParamCls("@LoaiTrangThai", LoaiTrangThai) }, CommandType.StoredProcedure);
+            return dbprovider.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@IdTrangThai", IdTrangThai), new SqlServerDataProvider.DatabaseParamCls("@TenTrangThai", TenTrangThai), new SqlServerDataProvider.DatabaseParamCls("@LoaiTrangThai", LoaiTrangThai) }, CommandType.StoredProcedure);
         }
 
         /// <summary>
@@ -86,9 +86,9 @@ namespace StudentHostel.DataAccessLayer
         /// </summary>
         public DataTable PagesAll(int currentPage, int size)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_TrangThai_PagesAll";
-            return sql.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@currentPage", currentPage), new SqlServerDataProvider.DatabaseParamCls("@size", size) }, CommandType.StoredProcedure);
+            return dbprovider.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@currentPage", currentPage), new SqlServerDataProvider.DatabaseParamCls("@size", size) }, CommandType.StoredProcedure);
         }
     }
 }

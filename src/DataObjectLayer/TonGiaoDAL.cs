@@ -13,9 +13,9 @@ namespace StudentHostel.DataObjectLayer
 
         public DataTable SelectAll()
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_TonGiao_SelectAll";
-            return sql.GetRecordSet(storeName, CommandType.StoredProcedure);
+            return dbprovider.GetRecordSet(storeName, CommandType.StoredProcedure);
         }
         
         /// <summary>
@@ -23,9 +23,9 @@ namespace StudentHostel.DataObjectLayer
         /// </summary>
         public DataTable SelectOnlyByIdTonGiao(int wIdTonGiao)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_TonGiao_SelectOnlyByIdTonGiao"; 
-            return sql.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@wIdTonGiao", wIdTonGiao) }, CommandType.StoredProcedure); 
+            return dbprovider.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@wIdTonGiao", wIdTonGiao) }, CommandType.StoredProcedure); 
         }
 
         /// <summary>
@@ -34,9 +34,9 @@ namespace StudentHostel.DataObjectLayer
         /// </summary>
         public bool UpdateOnlyByIdTonGiao(int IdTonGiao, string TenTonGiao, int wIdTonGiao)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_TonGiao_UpdateOnlyByIdTonGiao";
-            return sql.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@IdTonGiao", IdTonGiao), new SqlServerDataProvider.DatabaseParamCls("@TenTonGiao", TenTonGiao),new SqlServerDataProvider.DatabaseParamCls("@wIdTonGiao", wIdTonGiao) }, CommandType.StoredProcedure);
+            return dbprovider.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@IdTonGiao", IdTonGiao), new SqlServerDataProvider.DatabaseParamCls("@TenTonGiao", TenTonGiao),new SqlServerDataProvider.DatabaseParamCls("@wIdTonGiao", wIdTonGiao) }, CommandType.StoredProcedure);
         }
 
         /// <summary>
@@ -44,9 +44,9 @@ namespace StudentHostel.DataObjectLayer
         /// </summary>
         public bool DeleteOnlyByIdTonGiao(int wIdTonGiao)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_TonGiao_DeleteOnlyByIdTonGiao";
-            return sql.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@wIdTonGiao", wIdTonGiao) }, CommandType.StoredProcedure);
+            return dbprovider.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@wIdTonGiao", wIdTonGiao) }, CommandType.StoredProcedure);
         }
 
         /// <summary>
@@ -55,9 +55,9 @@ namespace StudentHostel.DataObjectLayer
         /// </summary>
         public bool Insert(int IdTonGiao, string TenTonGiao)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_TonGiao_Insert";
-            return sql.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@IdTonGiao", IdTonGiao), new SqlServerDataProvider.DatabaseParamCls("@TenTonGiao", TenTonGiao) }, CommandType.StoredProcedure);
+            return dbprovider.ExecuteNonQuery(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@IdTonGiao", IdTonGiao), new SqlServerDataProvider.DatabaseParamCls("@TenTonGiao", TenTonGiao) }, CommandType.StoredProcedure);
         }
 
         /// <summary>
@@ -66,9 +66,9 @@ namespace StudentHostel.DataObjectLayer
         /// </summary>
         public DataTable PagesAll(int currentPage, int size)
         {
-            SqlServerDataProvider sql = new SqlServerDataProvider();
+            SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string storeName = "Sproc_TonGiao_PagesAll";
-            return sql.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@currentPage", currentPage), new SqlServerDataProvider.DatabaseParamCls("@size", size) }, CommandType.StoredProcedure);
+            return dbprovider.GetRecordSet(storeName, new SqlServerDataProvider.DatabaseParamCls[] { new SqlServerDataProvider.DatabaseParamCls("@currentPage", currentPage), new SqlServerDataProvider.DatabaseParamCls("@size", size) }, CommandType.StoredProcedure);
         }
     }
 }
