@@ -179,11 +179,11 @@ namespace StudentHostel.DataAccessLayer
 
 
         /// <summary>
-        /// Despite its name, the filter is on IdSV, and only rows with NoiTru = 1 come back. The
-        /// result is the student's current open stay or stays. An empty table means the student has
-        /// none. The SQL is plain text built from an int, so no stored procedure is involved.
+        /// Only rows of the student with NoiTru = 1 come back: the student's current open stay or
+        /// stays. An empty table means the student has none. The SQL is plain text built from an
+        /// int, so no stored procedure is involved.
         /// </summary>
-        internal DataTable SelectByIdPhong(int idSV)
+        internal DataTable SelectNoiTruByIdSV(int idSV)
         {
             string sql = @"SELECT * FROM [dbo].[NhatKyNoiTru] WHERE NoiTru=1 and [IdSV] = " + idSV;
             forever.Dorsanor.CshapDataProvider.SqlServerDataProvider dataAccess = new forever.Dorsanor.CshapDataProvider.SqlServerDataProvider();

@@ -320,9 +320,9 @@ namespace studenthostel.View.Managements
                                 // the stored one, not the grid value.
                                 idSV = int.Parse(sinhVienDataTable.Rows[0]["IdSV"].ToString());
                                 int idPhongInHostel = int.Parse(lblIdPhongDialogSV.Text);
-                                // The log lookup uses the student id even though the method name
-                                // says room. Its first row is the entry that gets closed below.
-                                DataTable dataTableNhatKy = new NhatKyNoiTruDAL().SelectByIdPhong(idSV);
+                                // The first row of the student's open log entries is the one
+                                // that gets closed below.
+                                DataTable dataTableNhatKy = new NhatKyNoiTruDAL().SelectNoiTruByIdSV(idSV);
                                 DateTime rightNow = DateTime.Now;
                                 bool noiTru = false;
                                 DateTime ngayRaHostel = DateTime.Now;
@@ -414,7 +414,7 @@ namespace studenthostel.View.Managements
                                 // student is already in it, so no second entry is written.
                                 if (nhatKyNoiTruDataTable.Rows.Count <= 0)
                                 {
-                                    DataTable dataTableNhatKy = new NhatKyNoiTruDAL().SelectByIdPhong(idSV);
+                                    DataTable dataTableNhatKy = new NhatKyNoiTruDAL().SelectNoiTruByIdSV(idSV);
                                     DateTime rightNow = DateTime.Now;
                                     bool noiTru = false;
                                     // IdTrangThai "1" marks a student who already lives in a room.
