@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using forever.Dorsanor.CshapDataProvider;
-using System.Text;
 namespace StudentHostel.DataAccessLayer
 {
     public class CanBoDAL
@@ -109,9 +108,7 @@ namespace StudentHostel.DataAccessLayer
         {
             SqlServerDataProvider dbprovider = new SqlServerDataProvider();
             string sql = @"SELECT [IdCBQL],[MaDaiDien] ,[NgaySinh],[HoTenCBQL],[SDT],[Email],[IdChucVu],[TenDangNhap],[MatKhau],[IdPhanQuyen],[IsDelete],[DiaChi] ,[Image] FROM [CanBo]";
-            StringBuilder q = new StringBuilder(sql);
-
-            return dbprovider.GetRecordSet(q.ToString());
+            return dbprovider.GetRecordSet(sql);
         }
     }
 }

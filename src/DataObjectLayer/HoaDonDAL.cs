@@ -344,7 +344,7 @@ INNER JOIN PHONG p ON p.IdPhong =hd.IdPhong
 INNER JOIN KHUVUC k ON k.IdKhuVuc = p.IdKhuVuc 
 WHERE hd.IsDelete =0 and 1=1 
 ";
-             StringBuilder sbsql = new StringBuilder(s.ToString());
+             StringBuilder sbsql = new StringBuilder(s);
              
             
              
@@ -451,7 +451,7 @@ WHERE hd.IsDelete =0 and 1=1
 ";
              // IdHD is an int, and an int never equals the string "", so this condition is always
              // true and the IdHD filter is always applied.
-             StringBuilder sbsql = new StringBuilder(s.ToString());
+             StringBuilder sbsql = new StringBuilder(s);
              if (!IdHD.Equals(""))
              {
                  sbsql.AppendFormat(" AND hd.[IdHD] = {0}", IdHD);
@@ -502,7 +502,7 @@ INNER JOIN PHONG p ON p.IdPhong =hd.IdPhong
 INNER JOIN KHUVUC k ON k.IdKhuVuc = p.IdKhuVuc 
 WHERE hd.IsDelete =0 and 1=1 
 ";
-             StringBuilder sbsql = new StringBuilder(s.ToString());
+             StringBuilder sbsql = new StringBuilder(s);
              if (maHD != null && !maHD.Equals(""))
              {
                  sbsql.Append(" AND hd.[MaHD] = @MaHD");

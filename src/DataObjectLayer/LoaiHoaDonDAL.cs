@@ -11,10 +11,6 @@ namespace StudentHostel.DataObjectLayer
 	/// </summary>
     public class LoaiHoaDonDAL
     {
-   		/// <summary>
-   		/// This class is declared in StudentHostel.DataObjectLayer although its file sits under
-   		/// DataAccessLayer. Callers must import that namespace.
-   		/// </summary>
    		public LoaiHoaDonDAL()
 		{}
 

@@ -11,10 +11,6 @@ namespace StudentHostel.DataObjectLayer
     /// </summary>
     public class LopDAL
     {
-   		/// <summary>
-   		/// This class is declared in StudentHostel.DataObjectLayer although its file is under
-   		/// DataAccessLayer, so callers use that namespace.
-   		/// </summary>
    		public LopDAL()
 		{}
    

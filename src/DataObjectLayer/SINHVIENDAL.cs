@@ -432,7 +432,7 @@ namespace StudentHostel.DataObjectLayer
             // special first case. If all four inputs are null or empty, the group stays false and
             // no rows come back.
             string _querySelect = "SELECT * FROM [dbo].[SINHVIEN] WHERE 1=1 and IsDelete =0  and ( 1=2 ";
-            StringBuilder _sqlString = new StringBuilder(_querySelect.ToString());
+            StringBuilder _sqlString = new StringBuilder(_querySelect);
             List<SqlServerDataProvider.DatabaseParamCls> _params = new List<SqlServerDataProvider.DatabaseParamCls>();
             if (CMND!=null && !CMND.Equals(""))
             {
