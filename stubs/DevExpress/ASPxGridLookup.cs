@@ -23,11 +23,6 @@ namespace DevExpress.Web.ASPxGridLookup
             Controls.Add(gridView);
         }
 
-        public ASPxGridView.ASPxGridView GridView
-        {
-            get { return gridView; }
-        }
-
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public GridViewColumnCollection Columns
         {

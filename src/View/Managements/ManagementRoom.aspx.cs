@@ -136,15 +136,15 @@ namespace studenthostel.View.Managements
             {
                 List<object> getSelectedFieldValues = GridChange.GetSelectedFieldValues("IdPhong", "TenPhong", "TenKhuVuc", "SoLuongToiDa", "TenBG", "TongSV", "LoaiPhong");
                 // Only the first selected row is used, even when several are selected.
-                foreach (object[] number in getSelectedFieldValues)
+                foreach (object[] row in getSelectedFieldValues)
                 {
-                    this.lblIdPhongDialog.Text = number[0].ToString();
-                    this.txtTenPhongDialog.Text = number[1].ToString();
-                    this.cbbTenKhuVucDialog.Text = number[2].ToString();
-                    this.txtSoLuongToiDaDialog.Text = number[3].ToString();
-                    this.cbbLoaiPhongDialog.Text = number[4].ToString();
+                    this.lblIdPhongDialog.Text = row[0].ToString();
+                    this.txtTenPhongDialog.Text = row[1].ToString();
+                    this.cbbTenKhuVucDialog.Text = row[2].ToString();
+                    this.txtSoLuongToiDaDialog.Text = row[3].ToString();
+                    this.cbbLoaiPhongDialog.Text = row[4].ToString();
                     // Index 5 (TongSV) is skipped here; only the students dialog shows it.
-                    this.cbbKieuPhongDialog.Text = number[6].ToString();
+                    this.cbbKieuPhongDialog.Text = row[6].ToString();
                     break;
                 }
                 int idPhong = int.Parse(lblIdPhongDialog.Text);
@@ -198,24 +198,24 @@ namespace studenthostel.View.Managements
                     {
                         this.lblIdPhongDialogSV.Visible = false;
                         this.dialogFormSV.ShowOnPageLoad = true;
-                        foreach (object[] number in getSelectedFieldValues)
+                        foreach (object[] row in getSelectedFieldValues)
                         {
-                            this.lblIdPhongDialogSV.Text = number[0].ToString();
-                            this.lblTenPhongDialogSV.Text = number[1].ToString();
-                            this.lblTenKhuVucDialogSV.Text = number[2].ToString();
-                            this.lblSoLuongToiDaDialogSV.Text = number[3].ToString();
-                            this.lblLoaiPhongDialogSV.Text = number[4].ToString();
-                            this.lblSoSVNoiTruDialogSV.Text = number[5].ToString();
-                            this.lblKieuPhongDialogSV.Text = number[6].ToString();
+                            this.lblIdPhongDialogSV.Text = row[0].ToString();
+                            this.lblTenPhongDialogSV.Text = row[1].ToString();
+                            this.lblTenKhuVucDialogSV.Text = row[2].ToString();
+                            this.lblSoLuongToiDaDialogSV.Text = row[3].ToString();
+                            this.lblLoaiPhongDialogSV.Text = row[4].ToString();
+                            this.lblSoSVNoiTruDialogSV.Text = row[5].ToString();
+                            this.lblKieuPhongDialogSV.Text = row[6].ToString();
                             break;
                         }
                         // Room kind text maps to the sex filter: "Nam" gives 1, "Nữ" gives 0, and
                         // anything else gives -1. The same -1 is the "any" value that Page_Load
                         // passes for the room kind.
-                        string sexUserHM = this.lblKieuPhongDialogSV.Text.Equals("Nam") ? "1" : this.lblKieuPhongDialogSV.Text.Equals("Nữ") ? "0" : "-1";
+                        string gioiTinh = this.lblKieuPhongDialogSV.Text.Equals("Nam") ? "1" : this.lblKieuPhongDialogSV.Text.Equals("Nữ") ? "0" : "-1";
                         // Fills the lookup with candidate students who are not in this room,
                         // filtered by the sex code above.
-                        DataTable dataTable = new SINHVIENBLL().SelectListNotPhong(int.Parse(this.lblIdPhongDialogSV.Text), int.Parse(sexUserHM));
+                        DataTable dataTable = new SINHVIENBLL().SelectListNotPhong(int.Parse(this.lblIdPhongDialogSV.Text), int.Parse(gioiTinh));
                         this.GridLookupDialogSV.DataSource = dataTable;
                         this.GridLookupDialogSV.DataBind();
                         DataTable dataTable1 = new PHONGDAL().SelectListByIdPhong(int.Parse(this.lblIdPhongDialogSV.Text));
@@ -261,13 +261,13 @@ namespace studenthostel.View.Managements
                 // The filter combos must hold integer values; the "choose" row added by
                 // DataTableAddRowChoose is expected to carry one too. A null Value throws, and the
                 // catch reports it.
-                int cbbTenKhuVucSearch = int.Parse(this.cbbTenKhuVucSearch.Value.ToString());
-                int cbbLoaiPhongSearch = int.Parse(this.cbbLoaiPhongSearch.Value.ToString());
-                int cbbKieuPhongSearch = int.Parse(this.cbbKieuPhongSearch.Value.ToString());
+                int idKhuVucSearch = int.Parse(this.cbbTenKhuVucSearch.Value.ToString());
+                int idBGHDSearch = int.Parse(this.cbbLoaiPhongSearch.Value.ToString());
+                int kieuPhongSearch = int.Parse(this.cbbKieuPhongSearch.Value.ToString());
 
                 // Empty strings and 0 or -1 ids act as "no filter", the same values Page_Load uses
                 // to list every room.
-                DataTable dataTable = new PHONGBLL().SelectInfoWhere(tenPhongSearch, soLuongToiDaSearch, cbbTenKhuVucSearch, cbbLoaiPhongSearch, cbbKieuPhongSearch);
+                DataTable dataTable = new PHONGBLL().SelectInfoWhere(tenPhongSearch, soLuongToiDaSearch, idKhuVucSearch, idBGHDSearch, kieuPhongSearch);
                 RowCount = dataTable.Rows.Count;
                 GridChange.DataSource = dataTable;
                 GridChange.DataBind();
@@ -323,12 +323,10 @@ namespace studenthostel.View.Managements
                                 // The first row of the student's open log entries is the one
                                 // that gets closed below.
                                 DataTable dataTableNhatKy = new NhatKyNoiTruDAL().SelectNoiTruByIdSV(idSV);
-                                DateTime rightNow = DateTime.Now;
                                 bool noiTru = false;
                                 DateTime ngayRaHostel = DateTime.Now;
                                 String ghiChuNhatKy = "Cán bộ quản lý tự xóa khỏi danh sách";
                                 String ghiChu = "Ghi chú cập nhập ra khỏi KTX";
-                                bool ddphong = false;
 
                                 // The student is cleared from the room first. The open log entry
                                 // is closed only if this update succeeds, so the log never shows a
@@ -339,7 +337,7 @@ namespace studenthostel.View.Managements
 
                                     if (dataTableNhatKy != null && dataTableNhatKy.Rows.Count > 0)
                                     {
-                                        new NhatKyNoiTruDAL().UpdateNoiTru(int.Parse(dataTableNhatKy.Rows[0]["MaNhatKy"].ToString()), ghiChuNhatKy, ngayRaHostel, ghiChu, ddphong);
+                                        new NhatKyNoiTruDAL().UpdateNoiTru(int.Parse(dataTableNhatKy.Rows[0]["MaNhatKy"].ToString()), ghiChuNhatKy, ngayRaHostel, ghiChu, noiTru);
                                     }
 
                                     grvListSinhVien.DataSource = new PHONGDAL().SelectListByIdPhong(idPhongInHostel);
@@ -432,8 +430,7 @@ namespace studenthostel.View.Managements
                                             DateTime updateDateTime = DateTime.Now;
                                             String updateReason = "[KTX] - Chuyển phòng";
                                             String updateNote = "[KTX] - Ghi chú cập nhập chuyển phòng";
-                                            bool updateReasonDDPhong = false;
-                                            new NhatKyNoiTruDAL().UpdateNoiTru(int.Parse(dataTableNhatKy.Rows[0]["MaNhatKy"].ToString()), updateReason, updateDateTime, updateNote, updateReasonDDPhong);
+                                            new NhatKyNoiTruDAL().UpdateNoiTru(int.Parse(dataTableNhatKy.Rows[0]["MaNhatKy"].ToString()), updateReason, updateDateTime, updateNote, noiTru);
                                         }
 
                                         DateTime dateTime = DateTime.Now;
@@ -567,7 +564,7 @@ namespace studenthostel.View.Managements
                         int idBGHD = int.Parse(this.cbbLoaiPhongDialog.Value.ToString());
                         bool trangThaiXoa = false;
                         int kieuPhong = int.Parse(this.cbbKieuPhongDialog.Value.ToString());
-                        int idPhong = int.Parse(this.lblIdPhongDialog.Text.ToString());
+                        int idPhong = int.Parse(this.lblIdPhongDialog.Text);
                         if (new PHONGBLL().UpdateOnlyByIdPhong(tenPhong, idKhuVuc, soLuongToiDa, idBGHD, kieuPhong, trangThaiXoa, idPhong))
                         {
                             OnSearch();
@@ -639,8 +636,6 @@ namespace studenthostel.View.Managements
 
         protected void GridLookupDialogSV_ValueChanged(Object sender, EventArgs e)
         {
-            var dropDownEditor = (DevExpress.Web.ASPxGridLookup.ASPxGridLookup)sender;
-            var gridView = dropDownEditor.GridView;
         }
 
         /// <summary>
