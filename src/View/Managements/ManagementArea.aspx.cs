@@ -251,7 +251,7 @@ namespace studenthostel.View.Managements
         {
             try
             {
-                var hoTen = txtTenKhuVucDialog.Text.Trim();
+                var tenKhuVuc = txtTenKhuVucDialog.Text.Trim();
 
                 // Both checks return true on invalid input and are expected to show their own
                 // message.
@@ -262,18 +262,18 @@ namespace studenthostel.View.Managements
                 }
 
                 // Area names must be unique; the lookup uses the trimmed name.
-                if (new KhuVucBLL().SelectOnlyByTenKhuVuc(hoTen).Rows.Count > 0)
+                if (new KhuVucBLL().SelectOnlyByTenKhuVuc(tenKhuVuc).Rows.Count > 0)
                 {
                     MessageBox.Show("[KTX] - Tên khu vực đã tồn tại với bản ghi khác");
                     return;
                 }
 
                 // Always passed as false; the value has no input on this form.
-                bool sex = false;
+                bool isDelete = false;
 
                 // The manager id comes from the combo's ValueField, so the placeholder row must
                 // not reach this point.
-                if (new KhuVucBLL().Insert(sex, hoTen, int.Parse(cbbCanBoQuanLyDialog.Value.ToString())))
+                if (new KhuVucBLL().Insert(isDelete, tenKhuVuc, int.Parse(cbbCanBoQuanLyDialog.Value.ToString())))
                 {
                     LoadData();
                     dialogForm.ShowOnPageLoad = false;
@@ -302,7 +302,7 @@ namespace studenthostel.View.Managements
         {
             try
             {
-                var hoTen = txtTenKhuVucDialog.Text.Trim();
+                var tenKhuVuc = txtTenKhuVucDialog.Text.Trim();
                 // A missing or non-numeric id throws here and is reported by the catch below.
                 int IdKhuVuc = int.Parse(lblIdKhuVucDialog.Text);
 
@@ -319,13 +319,13 @@ namespace studenthostel.View.Managements
                     MessageBox.Show("[KTX] - Khu vực này không còn tồn tại trong CSDL");
                     return;
                 }
-                else if (!(rawData.Rows[0]["TenKhuVuc"].ToString().Equals(hoTen)) && (new KhuVucBLL().SelectOnlyByTenKhuVuc(hoTen).Rows.Count > 0))
+                else if (!(rawData.Rows[0]["TenKhuVuc"].ToString().Equals(tenKhuVuc)) && (new KhuVucBLL().SelectOnlyByTenKhuVuc(tenKhuVuc).Rows.Count > 0))
                 {
                     MessageBox.Show("[KTX] - Tên khu vực đã tồn tại trong cơ sở dữ liệu");
                     return;
                 }
 
-                if (new KhuVucBLL().UpdateOnlyByIdKhuVuc(false, hoTen, int.Parse(cbbCanBoQuanLyDialog.Value.ToString()), IdKhuVuc))
+                if (new KhuVucBLL().UpdateOnlyByIdKhuVuc(false, tenKhuVuc, int.Parse(cbbCanBoQuanLyDialog.Value.ToString()), IdKhuVuc))
                 {
                     LoadData();
                     dialogForm.ShowOnPageLoad = false;

@@ -37,18 +37,18 @@ namespace studenthostel.View.Managements
         public void LoadCombobox()
         {
             // Tải dữ liệu cho combobox trên form tìm kiếm
-            DataTable tbllPhong = new PHONGBLL().SelectAll();
+            DataTable tblPhong = new PHONGBLL().SelectAll();
             // A placeholder row is added at the front of the list. Index 0 is that placeholder,
             // and the cascade handlers treat index 0 as "nothing chosen".
-            tbllPhong = Common.DataTableAddRowChoose("IdPhong", "TenPhong", "IdPhong ASC", tbllPhong);
-            cbbPhongSearch.DataSource = tbllPhong;
+            tblPhong = Common.DataTableAddRowChoose("IdPhong", "TenPhong", "IdPhong ASC", tblPhong);
+            cbbPhongSearch.DataSource = tblPhong;
             cbbPhongSearch.ValueField = "IdPhong";
             cbbPhongSearch.TextField = "TenPhong";
             cbbPhongSearch.SelectedIndex = 0;
             cbbPhongSearch.DataBind();
 
             // Tải dữ liệu cho combobox trên form thêm mới và chỉnh sửa
-            cbbPhongDialog.DataSource = tbllPhong;
+            cbbPhongDialog.DataSource = tblPhong;
             cbbPhongDialog.ValueField = "IdPhong";
             cbbPhongDialog.TextField = "TenPhong";
             cbbPhongDialog.SelectedIndex = 0;
@@ -96,15 +96,15 @@ namespace studenthostel.View.Managements
             cbbLoaiBieuGiaHoaDonDialog.SelectedIndex = 0;
             cbbLoaiBieuGiaHoaDonDialog.DataBind();
 
-            DataTable catl = new CanBoBLL().SelectAll();
-            catl = Common.DataTableAddRowChoose("IdCBQL", "HoTenCBQL", "IdCBQL ASC", catl);
-            cbbCBQLSearch.DataSource = catl;
+            DataTable tblCanBo = new CanBoBLL().SelectAll();
+            tblCanBo = Common.DataTableAddRowChoose("IdCBQL", "HoTenCBQL", "IdCBQL ASC", tblCanBo);
+            cbbCBQLSearch.DataSource = tblCanBo;
             cbbCBQLSearch.ValueField = "IdCBQL";
             cbbCBQLSearch.TextField = "HoTenCBQL";
             cbbCBQLSearch.SelectedIndex = 0;
             cbbCBQLSearch.DataBind();
 
-            cbbCBQLDialog.DataSource = catl;
+            cbbCBQLDialog.DataSource = tblCanBo;
             cbbCBQLDialog.ValueField = "IdCBQL";
             cbbCBQLDialog.TextField = "HoTenCBQL";
             cbbCBQLDialog.SelectedIndex = 0;
@@ -457,14 +457,14 @@ namespace studenthostel.View.Managements
             {
                 int IdHD = int.Parse(txtIdHD.Text.Trim());
 
-                DataTable tblBieuGiaTien = new HoaDonBLL().SelectInfoByIdHD(IdHD);
-                if (tblBieuGiaTien != null && tblBieuGiaTien.Rows.Count <= 0)
+                DataTable tblHoaDon = new HoaDonBLL().SelectInfoByIdHD(IdHD);
+                if (tblHoaDon != null && tblHoaDon.Rows.Count <= 0)
                 {
                     MessageBox.Show("[KTX] - Hóa đơn này không còn tồn tại");
                     return;
                 }
 
-                string MaHDOld = tblBieuGiaTien.Rows[0]["MaHD"].ToString();
+                string MaHDOld = tblHoaDon.Rows[0]["MaHD"].ToString();
                 DataTable tblKiemTraTrungKhoa = new HoaDonBLL().SelectByMaHD(txtMaHDDialog.Text);
                 // A code that already exists is accepted only when it is the invoice's own current
                 // code. Keeping the old code while editing does not trigger the duplicate message.
@@ -485,7 +485,7 @@ namespace studenthostel.View.Managements
                 DateTime NgayThu = dateNgayThuTienDialog.Date;
                 string GhiChu = txtGhiChuDialog.Text;
 
-                double TongTien = double.Parse(tblBieuGiaTien.Rows[0]["ThanhTien"].ToString());
+                double TongTien = double.Parse(tblHoaDon.Rows[0]["ThanhTien"].ToString());
 
                 if (new HoaDonBLL().UpdateOnlyByIdHD(txtMaHDDialog.Text, IdCBQL, IdPhong, TongTien, NgayLapBieu, NgayThu, TgKetThuc, TgBatDau, GhiChu, false, IdBieuGia, IdHD, TrangThai))
                 {
@@ -496,10 +496,10 @@ namespace studenthostel.View.Managements
 
                         // The boarding detail is updated only when a detail row already exists for
                         // this invoice. No new detail row is created here.
-                        tblBieuGiaTien = new HDNoiTruDAL().SelectListByIdHD(IdHD);
-                        if (tblBieuGiaTien != null && tblBieuGiaTien.Rows.Count > 0)
+                        tblHoaDon = new HDNoiTruDAL().SelectListByIdHD(IdHD);
+                        if (tblHoaDon != null && tblHoaDon.Rows.Count > 0)
                         {
-                            new HDNoiTruDAL().UpdateOnlyByIdHDNoiTru(IdHD, SoLuongThucTe, SoLuongToiDa, int.Parse(tblBieuGiaTien.Rows[0]["IdHDNoiTru"].ToString()));
+                            new HDNoiTruDAL().UpdateOnlyByIdHDNoiTru(IdHD, SoLuongThucTe, SoLuongToiDa, int.Parse(tblHoaDon.Rows[0]["IdHDNoiTru"].ToString()));
                         }
                     }
                     else if (IdLoaiHoaDon == 2 || IdLoaiHoaDon == 1)
@@ -510,10 +510,10 @@ namespace studenthostel.View.Managements
 
                         // Same rule for utility invoices: only an existing detail row, found by
                         // IdHDSH, is updated.
-                        tblBieuGiaTien = new HDSINHHOATBLL().SelectListByIdHD(IdHD);
-                        if (tblBieuGiaTien != null && tblBieuGiaTien.Rows.Count > 0)
+                        tblHoaDon = new HDSINHHOATBLL().SelectListByIdHD(IdHD);
+                        if (tblHoaDon != null && tblHoaDon.Rows.Count > 0)
                         {
-                            new HDSINHHOATBLL().UpdateOnlyByIdHDSH(ChiSoTruoc, ChiSoSau, SoLuongPhaiTra, IdHD, int.Parse(tblBieuGiaTien.Rows[0]["IdHDSH"].ToString()));
+                            new HDSINHHOATBLL().UpdateOnlyByIdHDSH(ChiSoTruoc, ChiSoSau, SoLuongPhaiTra, IdHD, int.Parse(tblHoaDon.Rows[0]["IdHDSH"].ToString()));
                         }
                     }
                     MessageBox.Show("Đã thêm hóa đơn thành công!");

@@ -61,7 +61,7 @@ namespace studenthostel.View.Managements
             string sdt = txtSDTSearch.Text;
             int GioiTinh = int.Parse(cbbGioiTinhSearch.Value.ToString());
             string Tinh = cbbTinhSearch.Value.ToString();
-            string QueQuanChiTiet = "";
+            string QuocTich = "";
             string DanToc = cbbDanTocSearch.Value.ToString();
             string TonGiao = cbbTonGiaoSearch.Value.ToString();
             string NgayDangKy = dtChosseInputDateSearch.Text;
@@ -71,7 +71,7 @@ namespace studenthostel.View.Managements
             int IdLop = int.Parse(cbbLopSearch.Value.ToString());
             int IdKhoa = int.Parse(cbbKhoaSearch.Value.ToString());
 
-            DataTable dt = new SINHVIENBLL().OnSearch(MaSV, HoTen, cmnd, email, sdt, GioiTinh, Tinh, QueQuanChiTiet, DanToc, TonGiao,
+            DataTable dt = new SINHVIENBLL().OnSearch(MaSV, HoTen, cmnd, email, sdt, GioiTinh, Tinh, QuocTich, DanToc, TonGiao,
                 NgayDangKy, IdLoaiSinhVien, IdPhong, IdKhuVuc, IdLop, IdKhoa);
             RowCount = dt.Rows.Count;
             GridChange.DataSource = dt;
@@ -288,12 +288,12 @@ namespace studenthostel.View.Managements
                 cbbLoaiSinhVienDialog.Value = IdTrangThai;
                 if (IdTrangThai == 1)
                 {
-                    DataTable dt3 = new NhatKyNoiTruBLL().SelectListByIdSV(int.Parse(dt.Rows[0]["IdSV"].ToString()));
-                    for (int i = 0, len = dt3.Rows.Count; i < len; i++)
+                    DataTable dtNhatKyNoiTru = new NhatKyNoiTruBLL().SelectListByIdSV(int.Parse(dt.Rows[0]["IdSV"].ToString()));
+                    for (int i = 0, len = dtNhatKyNoiTru.Rows.Count; i < len; i++)
                     {
-                        if (bool.Parse(dt3.Rows[i]["NoiTru"].ToString()))
+                        if (bool.Parse(dtNhatKyNoiTru.Rows[i]["NoiTru"].ToString()))
                         {
-                            dtTime = Common.ConvertToDate(dt3.Rows[i]["NgayVao"].ToString());
+                            dtTime = Common.ConvertToDate(dtNhatKyNoiTru.Rows[i]["NgayVao"].ToString());
                             dtChosseInputDateDialog.Date = dtTime;
                             break;
                         }
@@ -439,10 +439,9 @@ namespace studenthostel.View.Managements
                     {
                         int IdTrangThai = int.Parse(dt_SV.Rows[0]["IdTrangThai"].ToString());
                         int IdPhongDangO = int.Parse(dt_SV.Rows[0]["IdPhong"].ToString().Equals("") ? "0" : dt_SV.Rows[0]["IdPhong"].ToString());
-                        int gioiTinhTemp = (gioiTinh == 1 ? 1 : 0);
 
                         check = !(new SINHVIENBLL().UpdateOnlyByIdSV(maSV, ngaySinh, hoTen, cmnd,
-                            email, thanNhan, sdtGiaDinh, sdt, gioiTinhTemp != 0, tinh, queQuanChiTiet, "Việt Nam", danToc, tonGiao,
+                            email, thanNhan, sdtGiaDinh, sdt, gioiTinh == 1, tinh, queQuanChiTiet, "Việt Nam", danToc, tonGiao,
                             idLoaiSV, false, ghiChu, idLop, idSV, idPhong));
 
                         #region Update nhatKyNoiTruss
@@ -452,15 +451,13 @@ namespace studenthostel.View.Managements
                             MessageBox.Show("[KTX] - Đã sửa dữ liệu thành công");
 
                             DataTable dt = new SINHVIENBLL().SelectOnlyByMaSV(maSV);
-                            int idSinhVien = 0;
-                            idSinhVien = int.Parse(dt.Rows[0]["IdSV"].ToString());
+                            int idSinhVien = int.Parse(dt.Rows[0]["IdSV"].ToString());
                             // chi insert khi chọn trạng thái thay đổi
                             check = (IdTrangThai == 1);
 
                             if (check)
                             {
-                                DataTable dt_NhatKyNoiTru = new DataTable();
-                                dt_NhatKyNoiTru = new NhatKyNoiTruBLL().SelectListByIdSVAndIdPhong(idSV, IdPhongDangO);
+                                DataTable dt_NhatKyNoiTru = new NhatKyNoiTruBLL().SelectListByIdSVAndIdPhong(idSV, IdPhongDangO);
                                 check = (dt_NhatKyNoiTru.Rows.Count > 0 && idLoaiSV == 1) && IdPhongDangO != idPhong;
                                 if (check)
                                 {
@@ -545,9 +542,8 @@ namespace studenthostel.View.Managements
                 }
                 else
                 {
-                    int gioiTinhTemp = (gioiTinh == 1 ? 1 : 0);
                     bool check = !(new SINHVIENBLL().Insert(maSV, ngaySinh, hoTen, cmnd,
-                        email, thanNhan, sdtGiaDinh, sdt, gioiTinhTemp != 0, tinh, queQuanChiTiet, "Việt Nam", danToc, tonGiao,
+                        email, thanNhan, sdtGiaDinh, sdt, gioiTinh == 1, tinh, queQuanChiTiet, "Việt Nam", danToc, tonGiao,
                         MD5HashGenerator.GenerateKey(maSV), idLoaiSV, false, ghiChu, idLop, idPhong));
 
                     if (!check)

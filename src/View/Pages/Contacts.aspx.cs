@@ -26,15 +26,15 @@ namespace studenthostel.View.Pages
         {
             string fromName = txtHoTen.Text;
             string toMail = "contact@hostel.example";
-            string toName = "";
             string bcc = "";
+            string cc = "";
             string fromMail = txtEmail.Text;
             string subject = txtTieuDe.Text;
             string bodyHTML = txtNoiDung.Text;
             string attachPath = "";
 
             SendMail sendMail = new SendMail();
-            string resultCode = sendMail.SendEmail(fromName, toMail, toName, bcc, fromMail, subject, bodyHTML, attachPath);
+            string resultCode = sendMail.SendEmail(fromName, toMail, bcc, cc, fromMail, subject, bodyHTML, attachPath);
             // The result code from SendEmail is turned into a user message by the same SendMail
             // instance.
             MessageBox.Show(sendMail.ResultMessage(resultCode));

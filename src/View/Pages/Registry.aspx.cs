@@ -151,11 +151,11 @@ namespace studenthostel.View.Pages
                     else
                     {
                         #region Set giá trị vào đối tượng
-                        int biTrangThaiSuDung = 0;
+                        int iIsDelete = 0;
                         string strQuocTich = "Việt Nam";
-                        int iIdQuyen = 2;
-                        bool bGioiTinh = iGioiTinh == 1 ? true : false;
-                        if (new SINHVIENDAL().InsertInput(strCMND, strTenDanToc, strEmail, strGhiChu, bGioiTinh, strHoTen, iIDLop, iIdQuyen, biTrangThaiSuDung, strMaSV, MD5HashGenerator.GenerateKey(strMaSV), dtNgaySinh, strQueQuanChiTiet, strQuocTich, strSDT, strSDTCuaGiaDinh, strHoTenCuaThanNhan, strTenTinh, strTenTonGiao) == true)
+                        int iIdTrangThai = 2;
+                        bool bGioiTinh = iGioiTinh == 1;
+                        if (new SINHVIENDAL().InsertInput(strCMND, strTenDanToc, strEmail, strGhiChu, bGioiTinh, strHoTen, iIDLop, iIdTrangThai, iIsDelete, strMaSV, MD5HashGenerator.GenerateKey(strMaSV), dtNgaySinh, strQueQuanChiTiet, strQuocTich, strSDT, strSDTCuaGiaDinh, strHoTenCuaThanNhan, strTenTinh, strTenTonGiao) == true)
                         {
                             #region Send Email to admin
                             string strHoTenText = txtHoTen.Text;
@@ -165,10 +165,10 @@ namespace studenthostel.View.Pages
                             string strFromEmail = "noreply@hostel.example";
                             string strSubject = "Đăng ký vào ký túc xá online thành công!";
                             string concatStrMessage = "Xin chào Bạn!. Bạn đã đăng ký vào KTX của chúng tôi thành công!.";
-                            string strIDDangKy = "";
+                            string strAttachmentPath = "";
                             SendMail sendMail = new SendMail();
-                            sendMail.SendEmail(strHoTenText, strToEmail, strCCEmail, strBCCEmail,
-                                                     strFromEmail, strSubject, concatStrMessage, strIDDangKy);
+                            sendMail.SendEmail(strHoTenText, strToEmail, strBCCEmail, strCCEmail,
+                                                     strFromEmail, strSubject, concatStrMessage, strAttachmentPath);
                             #endregion
                             MessageBox.Show("[KTX] - Đã thêm dữ liệu thành công");
                         }
