@@ -19,7 +19,7 @@ namespace forever.Dorsanor.CshapDataProvider
         /// Returns a success flag instead of a row count, so callers cannot tell how many rows were
         /// affected.
         /// </summary>
-        public abstract bool ExecuteNonQuery(string commamdText);
+        public abstract bool ExecuteNonQuery(string commandText);
         public abstract bool ExecuteNonQuery(string commandText, System.Data.CommandType commandType);
         public abstract bool ExecuteNonQuery(string commandText, SqlServerDataProvider.DatabaseParamCls[] commandParameters);
         public abstract bool ExecuteNonQuery(string commandText, SqlServerDataProvider.DatabaseParamCls[] commandParameters, System.Data.CommandType commandType);

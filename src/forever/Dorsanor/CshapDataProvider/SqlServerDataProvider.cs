@@ -63,9 +63,9 @@ namespace forever.Dorsanor.CshapDataProvider
         #endregion
 
         #region ExecuteNonQuery
-        public override bool ExecuteNonQuery(string commamdText)
+        public override bool ExecuteNonQuery(string commandText)
         {
-            return ExecuteNonQuery(commamdText, (DatabaseParamCls[])null, CommandType.Text);
+            return ExecuteNonQuery(commandText, (DatabaseParamCls[])null, CommandType.Text);
         }
 
         public override bool ExecuteNonQuery(string commandText, CommandType commandType)

@@ -28,7 +28,7 @@ namespace forever.Dorsanor.CshapDataProvider
         private void ErrorLog(string sErrMsg, string stackTrace)
         {
             // Timestamps are taken for each entry, so every entry carries the time of the error.
-            sFormat = DateTime.Now.ToShortDateString().ToString() + " " + DateTime.Now.ToLongTimeString().ToString() + " --- ";
+            sFormat = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " --- ";
             // Day and month are not zero padded, e.g. 5-3-2024, and this string selects the daily
             // file name.
             sTime = DateTime.Now.Day + "-" + DateTime.Now.Month + "-" + DateTime.Now.Year;
@@ -77,9 +77,7 @@ namespace forever.Dorsanor.CshapDataProvider
                             sr.Close();
                         }
 
-                        string logText;
-                        logText = "";
-                        logText = logText + machineName + "/" + userName + "####" + sFormat + " " + sErrMsg;
+                        string logText = machineName + "/" + userName + "####" + sFormat + " " + sErrMsg;
                         logText = logText + "\r\nStack Trace :" + stackTrace;
                         logText = logText + "\r\n";
                         logText = logText + readText;

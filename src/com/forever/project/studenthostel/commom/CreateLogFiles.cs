@@ -24,7 +24,7 @@ namespace com.forever.project.studenthostel.commom
 
             // Timestamp and file date are fixed when the object is built, so one instance reused
             // across midnight keeps writing to the earlier day's file.
-            sFormat = DateTime.Now.ToShortDateString().ToString() + " " + DateTime.Now.ToLongTimeString().ToString() + " --- ";
+            sFormat = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " --- ";
             sTime = DateTime.Now.ToString("yyyyMMdd");
         }
         
@@ -95,9 +95,7 @@ namespace com.forever.project.studenthostel.commom
             //Gui mail ve admin 
                 try
                 {
-                    string str = "";
-                    str = path + "\\" + sTime + "_" + userName + "_Error.txt \n";
-                    String msg = str;
+                    String msg = path + "\\" + sTime + "_" + userName + "_Error.txt \n";
                     msg = msg +"####"+ sFormat + " Loi : " + sErrMsg + "\n";
                     msg = msg + "Stack Trace :" + stackTrace + "\n";
                     // Runs after the file write, whether or not it succeeded; mail failures are
@@ -117,9 +115,7 @@ namespace com.forever.project.studenthostel.commom
         {
             try
             {
-                string str = "";
-                str = path + "\\" + sTime + ".txt \n";
-                String msg = str;
+                String msg = path + "\\" + sTime + ".txt \n";
                 msg = msg + "####" + sFormat + " Loi : " + sErrMsg + "\n";
                 msg = msg + "Stack Trace :" + stackTrace + "\n";
                 SendMailX.SendMailError.SendM(msg, "alertadmin",sErrMsg);

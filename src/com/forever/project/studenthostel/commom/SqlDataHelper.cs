@@ -375,8 +375,7 @@ namespace com.forever.project.studenthostel.commom
             try
             {                
 
-                string connectionString = GetConnectionString();
-                conn = new SqlConnection(connectionString);
+                conn = new SqlConnection(GetConnectionString());
 
 
                 commander = new SqlCommand(strQuery,conn);

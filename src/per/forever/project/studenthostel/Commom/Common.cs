@@ -34,7 +34,6 @@ namespace studenthostel.per.forever.project.studenthostel.Commom
         /// </summary>
         public static DataTable DataTableAddRowChoose(string valueFile, string textFile, string order, DataTable dt)
         {
-            DataRowCollection rows = dt.Rows;
             DataRow row = dt.NewRow();
             row[textFile] = "-- Xin lựa chọn --";
             if (textFile.Equals(valueFile))

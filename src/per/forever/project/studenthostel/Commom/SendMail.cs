@@ -28,16 +28,9 @@ namespace per.forever.project.studenthostel.Commom
             try
             {
                 Regex r = new Regex(@"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*");
-                string From = SendFrom;
-                string To = SendTo;
-                string Title = Subject;
-                string Content = Body;
-                string AttachedFilePath = AttachmentPath;
-                string Cc = SendCC;
-                string Bcc = SendBCC;
 
                 bool IsMatch = true;
-                String[] EmailAddress = To.Split(';');
+                String[] EmailAddress = SendTo.Split(';');
                 foreach (string Email in EmailAddress)
                 {
                     IsMatch = r.IsMatch(Email);
@@ -59,35 +52,35 @@ namespace per.forever.project.studenthostel.Commom
                         // The caller's From address goes on the message, while the login
                         // credentials come from FromEmailAddress and FromEmailPassword in
                         // configuration. The message takes its recipients separated by commas.
-                        MailMessage mail = new MailMessage(From, To.Replace(';', ','), Title, Content);
+                        MailMessage mail = new MailMessage(SendFrom, SendTo.Replace(';', ','), Subject, Body);
                         mail.BodyEncoding = System.Text.Encoding.UTF8;
                         mail.SubjectEncoding = System.Text.Encoding.UTF8;
                         mail.Priority = MailPriority.High;
                         // The attachment, BCC and CC are added only when their strings are
                         // non-null and non-empty.
-                        if (AttachedFilePath != null && !AttachedFilePath.Equals(""))
+                        if (AttachmentPath != null && !AttachmentPath.Equals(""))
                         {
-                            Attachment data = new Attachment(AttachedFilePath);
+                            Attachment data = new Attachment(AttachmentPath);
                             mail.Attachments.Add(data);
                         }
-                        if (Bcc != null && !Bcc.Equals(""))
+                        if (SendBCC != null && !SendBCC.Equals(""))
                         {
-                            mail.Bcc.Add(Bcc); // email chìm của mail
+                            mail.Bcc.Add(SendBCC); // email chìm của mail
                         }
-                        if (Cc != null && !Cc.Equals(""))
+                        if (SendCC != null && !SendCC.Equals(""))
                         {
-                            mail.CC.Add(Cc);
+                            mail.CC.Add(SendCC);
                         }
 
                         SmtpClient smtpserver = new SmtpClient();
                         smtpserver.Host = "smtp.gmail.com";
-                        smtpserver.Credentials = new NetworkCredential(FromEmailAddress.ToString(), Password.ToString());
+                        smtpserver.Credentials = new NetworkCredential(FromEmailAddress, Password);
                         // An empty SMTPPort gives 0 for the port; a non-numeric value makes
                         // Convert.ToInt32 throw into the inner catch.
                         smtpserver.Port = !String.IsNullOrEmpty(SMTPPort) ? Convert.ToInt32(SMTPPort) : 0;
                         // This assignment replaces the host set two lines above, so the SMTPHost
                         // setting decides the server.
-                        smtpserver.Host = SMTPHost.ToString();
+                        smtpserver.Host = SMTPHost;
                         smtpserver.EnableSsl = true;
                         // Disposing the message closes its attachment file, whether the send
                         // succeeds or throws.
@@ -120,9 +113,6 @@ namespace per.forever.project.studenthostel.Commom
         {
             try
             {
-                Regex r = new Regex(@"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*");
-                string From = SendFrom;
-                string To = SendTo;
                 string Title = "Thư cám ơn";
                 string Content = "Xin chào " + Username + "!\nXin cám ơn bạn đã gửi phản hồi tới cho chúng tôi!.\n"
                         + " Chúng tôi sẽ phúc đáp lại cho Bạn trong thời gian sớm nhất\nBan phát triển";
@@ -136,7 +126,7 @@ namespace per.forever.project.studenthostel.Commom
                     string SMTPHost = ConfigurationManager.AppSettings["SMTPHost"].ToString();
                     string SMTPPort = ConfigurationManager.AppSettings["SMTPPort"].ToString();
 
-                    MailMessage mail = new MailMessage(From, To, Title, Content);
+                    MailMessage mail = new MailMessage(SendFrom, SendTo, Title, Content);
                     mail.BodyEncoding = System.Text.Encoding.UTF8;
                     mail.SubjectEncoding = System.Text.Encoding.UTF8;
                     mail.Priority = MailPriority.High;
@@ -152,11 +142,11 @@ namespace per.forever.project.studenthostel.Commom
 
                     SmtpClient smtpserver = new SmtpClient();
                     smtpserver.Host = "smtp.gmail.com";
-                    smtpserver.Credentials = new NetworkCredential(FromEmailAddress.ToString(), Password.ToString());
+                    smtpserver.Credentials = new NetworkCredential(FromEmailAddress, Password);
                     // Same host and port handling as SendEmail: the SMTPHost setting overrides the
                     // literal host, and an empty SMTPPort gives 0.
                     smtpserver.Port = !String.IsNullOrEmpty(SMTPPort) ? Convert.ToInt32(SMTPPort) : 0;
-                    smtpserver.Host = SMTPHost.ToString();
+                    smtpserver.Host = SMTPHost;
                     smtpserver.EnableSsl = true;
                     smtpserver.Send(mail);
                     return "1";
