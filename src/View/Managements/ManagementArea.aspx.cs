@@ -368,9 +368,9 @@ namespace studenthostel.View.Managements
 
                 if (IdKhuVuc > 0)
                 {
-                    DataTable rawData1 = new KhuVucBLL().SelectOnlyByIdKhuVuc(IdKhuVuc);
+                    DataTable khuVucDataTable = new KhuVucBLL().SelectOnlyByIdKhuVuc(IdKhuVuc);
 
-                    if (rawData1 != null && rawData1.Rows.Count <= 0)
+                    if (khuVucDataTable != null && khuVucDataTable.Rows.Count <= 0)
                     {
                         MessageBox.Show("[KTX] - Khu vực này không còn tồn tại trong CSDL");
                     }

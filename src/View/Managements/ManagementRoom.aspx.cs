@@ -57,10 +57,10 @@ namespace studenthostel.View.Managements
 
             // The same query runs again so each combo gets its own table, because
             // DataTableAddRowChoose may change the table it is given.
-            DataTable dataTable1 = bll.SelectAll();
-            if (dataTable1 != null)
+            DataTable dataTableDialog = bll.SelectAll();
+            if (dataTableDialog != null)
             {
-                cbbTenKhuVucDialog.DataSource = studenthostel.per.forever.project.studenthostel.Commom.Common.DataTableAddRowChoose("IdKhuVuc", "TenKhuVuc", "IdKhuVuc ASC", dataTable1);
+                cbbTenKhuVucDialog.DataSource = studenthostel.per.forever.project.studenthostel.Commom.Common.DataTableAddRowChoose("IdKhuVuc", "TenKhuVuc", "IdKhuVuc ASC", dataTableDialog);
                 cbbTenKhuVucDialog.ValueField = "IdKhuVuc";
                 cbbTenKhuVucDialog.TextField = "TenKhuVuc";
                 cbbTenKhuVucDialog.SelectedIndex = 0;
@@ -91,10 +91,10 @@ namespace studenthostel.View.Managements
                 cbbLoaiPhongSearch.Text = "-- Xin lựa chọn --";
             }
 
-            DataTable dataTable1 = bll.SelectListByIdLoaiBieuGia(3);
-            if (dataTable1 != null)
+            DataTable dataTableDialog = bll.SelectListByIdLoaiBieuGia(3);
+            if (dataTableDialog != null)
             {
-                cbbLoaiPhongDialog.DataSource = studenthostel.per.forever.project.studenthostel.Commom.Common.DataTableAddRowChoose("IdBGHD", "TenBG", "IdBGHD ASC", dataTable1);
+                cbbLoaiPhongDialog.DataSource = studenthostel.per.forever.project.studenthostel.Commom.Common.DataTableAddRowChoose("IdBGHD", "TenBG", "IdBGHD ASC", dataTableDialog);
                 cbbLoaiPhongDialog.ValueField = "IdBGHD";
                 cbbLoaiPhongDialog.TextField = "TenBG";
                 cbbLoaiPhongDialog.SelectedIndex = 0;
@@ -218,8 +218,8 @@ namespace studenthostel.View.Managements
                         DataTable dataTable = new SINHVIENBLL().SelectListNotPhong(int.Parse(this.lblIdPhongDialogSV.Text), int.Parse(gioiTinh));
                         this.GridLookupDialogSV.DataSource = dataTable;
                         this.GridLookupDialogSV.DataBind();
-                        DataTable dataTable1 = new PHONGDAL().SelectListByIdPhong(int.Parse(this.lblIdPhongDialogSV.Text));
-                        this.grvListSinhVien.DataSource = dataTable1;
+                        DataTable sinhVienInRoomDataTable = new PHONGDAL().SelectListByIdPhong(int.Parse(this.lblIdPhongDialogSV.Text));
+                        this.grvListSinhVien.DataSource = sinhVienInRoomDataTable;
                         this.grvListSinhVien.DataBind();
                     }
                     else
